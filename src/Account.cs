@@ -1,0 +1,8 @@
+public class Account {
+
+	public string username;
+	public string password;
+	public long score;
+	public long highscore;
+
+}
