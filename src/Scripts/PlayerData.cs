@@ -786,7 +786,7 @@ public class PlayerData : Damagable{
             weaponTransform.localScale = new Vector3(1f, 1f, 1f);
             GameMaster.instance.UpdateEquipmentSprite(BodyParts.WEAPON);
             //UNEQUIP OFFHAND IF WEAPON IS TWOHANDED
-            if (equipment.weaponType != Equipment.WeaponType.ONEHANDED && equipmentTable[(int)BodyParts.OFFHAND] != null)
+            if (equipment.weaponType != Equipment.WeaponType.ONE_HAND && equipmentTable[(int)BodyParts.OFFHAND] != null)
             {
                 RemoveEquipment(BodyParts.OFFHAND);
             }
@@ -824,7 +824,7 @@ public class PlayerData : Damagable{
             offhandTransform.localScale = new Vector3(1f, 1f, 1f);
             GameMaster.instance.UpdateEquipmentSprite(BodyParts.OFFHAND);
             //UNEQUIP WEAPON IF TRYING TO EQUIP TWO HANDED
-            if (equipmentTable[(int)BodyParts.WEAPON]!=null && equipmentTable[(int)BodyParts.WEAPON].weaponType != Equipment.WeaponType.ONEHANDED){
+            if (equipmentTable[(int)BodyParts.WEAPON]!=null && equipmentTable[(int)BodyParts.WEAPON].weaponType != Equipment.WeaponType.ONE_HAND){
                 RemoveEquipment(BodyParts.WEAPON);
             }
         }
@@ -906,7 +906,7 @@ public class PlayerData : Damagable{
         }
 
         /* HEAD EQUIPMENT */
-        if (equipment.equipmentType == Equipment.EquipmentType.HAT || equipment.equipmentType == Equipment.EquipmentType.HOOD){
+        if (equipment.equipmentType == Equipment.EquipmentType.HELM || equipment.equipmentType == Equipment.EquipmentType.HOOD){
             Equipment toInvEqupment = equipmentTable[(int)BodyParts.HEAD];
             Equipment preToInvEquipment = null;
             if (toInvEqupment != null)

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DarExceptions;
+using static DarExceptions;
 
 public class Quest : MonoBehaviour {
 	[HideInInspector]

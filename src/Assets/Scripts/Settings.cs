@@ -36,7 +36,7 @@ public class Settings : MonoBehaviour {
             TooltipLanguage.RU,
             TooltipLanguage.NL,
             TooltipLanguage.ES,
-            TooltipLanguage.EN
+            TooltipLanguage.DE
         };
     }
 

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 public abstract class WWWUtils : MonoBehaviour {
 
 	public static string wwwResponse;
-	private static readonly string webappAddress = "http://game-server.example:8080/scores";
+	public static string webappAddress = "http://game-server.example:8080/scores";
 	private static readonly string loginAddres = "/inGameLogin/";
 	private static readonly string scoreAddres = "/inGameGetScore/gamemodeScore/";
 	private static readonly string setScoreAddres = "/inGameGetScore/setGamemodeScore/";

@@ -91,6 +91,7 @@ public class Dungeon : MonoBehaviour
     //Setup the entire scene, create each row 
     public IEnumerator SetupDungeon(Text messageText)
     {
+        CalculateDungeonSize();
         allEnemies = new List<BasicEnemy>();
         boardName = GameMaster.instance.tooltipData.worldNames[tooltipIndex, ((int)GameMaster.instance.settings.tooltipLang)];
         
@@ -497,7 +498,7 @@ public class Dungeon : MonoBehaviour
         {
             if(item.GetComponent<Equipment>() != null)
             {
-                if (item.GetComponent<Equipment>().weaponType == Equipment.WeaponType.ONEHAND)
+                if (item.GetComponent<Equipment>().weaponType == Equipment.WeaponType.ONE_HAND)
                     return true;
             }
         }

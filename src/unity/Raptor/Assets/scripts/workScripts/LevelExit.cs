@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LevelExit : MonoBehaviour {
+	void OnTriggerEnter2D (Collider2D col) {
+		if (col.tag == "Player") {
+			GameMaster.instance.NextLevel ();
+		}
+	}
+}
