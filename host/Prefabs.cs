@@ -155,7 +155,7 @@ public static partial class Prefabs
 
         right.AddComponent<AudioSource>();
         PlayerAttackManager pam = right.AddComponent<PlayerAttackManager>();
-        Clip(right, "RightHandIdle", 1f, true);
+        pc.rightHandAnimator = Clip(right, "RightHandIdle", 1f, true);
         Clip(right, "Attack", 0.4f, false, (0.1f, "StartDamaging"), (0.3f, "StopDamaging"), (0.4f, "enableAttack"));
         Clip(right, "RightHandDeath", 1f, false);
         GameObject message = Make("PlayerAttackMessage");
