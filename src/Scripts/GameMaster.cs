@@ -266,6 +266,8 @@ public class GameMaster : MonoBehaviour {
 			GameObject item = pd.inventoryTable [i % 3, 2 - i / 3];
 			SetSlotSprite (inventorySlots [i], item != null ? item.GetComponent<Item> () : null);
 		}
+		if (!pc.navigatingEquipment)
+			UpdatePlayerStatsText ();
 	}
 
 	public void UpdateEquipmentSprite (PlayerData.BodyParts part) {
@@ -317,6 +319,8 @@ public class GameMaster : MonoBehaviour {
 		if (index >= 0) {
 			Equipment equipment = pd.equipmentTable [index];
 			statsText.text = equipment != null ? equipment.GetTooltipForPlayerStatsText () : tooltipData.bodyParts [index] [(int)settings.tooltipLang];
+		} else {
+			UpdatePlayerStatsText ();
 		}
 		return true;
 	}

@@ -1,0 +1,53 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class SpellTests : Play
+{
+    static int Missiles(ArcaneMissle spell)
+    {
+        return EngineLoop.SceneObjects().Count(o => o.name == spell.ArcaneMisslePrefab.name + "(Clone)");
+    }
+
+    [Fact]
+    public void ARunePutOnASlotCastsItsSpellForManaAndThenCoolsDown()
+    {
+        Rune rune = Object.Instantiate(Master.dungeons.SelectMany(d => d.GetComponent<Dungeon>().lootTable).Select(g => g.GetComponent<Rune>()).First(r => r != null));
+        ArcaneMissle spell = (ArcaneMissle)rune.Spell;
+        Player.AddItemToInventory(rune.gameObject);
+
+        Press("ShowUI");
+        Game.Step(15);
+        Game.Hold("Casting");
+        Press("Attack");
+        Game.Release("Casting");
+        Assert.Same(rune, Player.runesTable[(int)PlayerData.RuneSlots.ATTACK_BUTTON]);
+        Assert.Null(Player.inventoryTable[0, 2]);
+        Image slot = Master.SpellSlotsImages[0].transform.FindChild("InventoryElementWindow").GetComponent<Image>();
+        Assert.Same(rune.sprites[0], slot.sprite);
+        Game.Step(15);
+        Press("ShowUI");
+        Game.Step(15);
+
+        float mana = Player.Mana;
+        int missiles = Missiles(spell);
+        Game.Hold("Casting");
+        Press("Attack");
+        Game.Release("Casting");
+        Assert.InRange(Player.Mana, mana - spell.manaCost, mana - spell.manaCost + Player.ManaRegenAmount);
+        Assert.Equal(missiles + spell.missleCount, Missiles(spell));
+        Image cooldown = Master.SpellSlotsImages[0].transform.FindChild("InventoryElementCooldown").GetComponent<Image>();
+        Assert.True(cooldown.fillAmount > 0.5f);
+
+        Game.Step(15);
+        Game.Hold("Casting");
+        Press("Attack");
+        Game.Release("Casting");
+        Assert.True(Printed("[FloatText] Spell on cooldown"));
+        Assert.True(spell.onCooldown);
+
+        Assert.True(Game.StepUntil(() => !spell.onCooldown, (int)(spell.cooldown / 0.02f) + 5));
+        Assert.Equal(0, cooldown.fillAmount);
+    }
+}
