@@ -110,7 +110,7 @@ public static partial class Prefabs
             gm.tutorialSigns[i] = Make("TutorialSign" + i);
             Look(gm.tutorialSigns[i]);
         }
-        gm.startingLoot = new GameObject[] { Weapon("Sword", Equipment.EquipmentCategory.SWORD, Equipment.WeaponType.ONE_HAND), Offhand("Wooden Shield", Equipment.EquipmentType.SHIELD, Equipment.EquipmentCategory.WOODEN), Armor("Cloth Shirt", Equipment.EquipmentType.SHIRT, Equipment.EquipmentCategory.CLOTH), Armor("Leather Boots", Equipment.EquipmentType.BOOTS, Equipment.EquipmentCategory.LEATHER) };
+        gm.startingLoot = new GameObject[] { Weapon("Sword", Equipment.EquipmentCategory.SWORD, Equipment.WeaponType.ONE_HAND), Offhand("Wooden Shield", Equipment.EquipmentType.SHIELD, Equipment.EquipmentCategory.WOODEN), Armor("Cloth Shirt", Equipment.EquipmentType.SHIRT, Equipment.EquipmentCategory.CLOTH), Armor("Cloth Boots", Equipment.EquipmentType.BOOTS, Equipment.EquipmentCategory.CLOTH) };
         return root;
     }
 
@@ -155,7 +155,7 @@ public static partial class Prefabs
 
         right.AddComponent<AudioSource>();
         PlayerAttackManager pam = right.AddComponent<PlayerAttackManager>();
-        Clip(right, "RightHandIdle", 1f, true);
+        pc.rightHandAnimator = Clip(right, "RightHandIdle", 1f, true);
         Clip(right, "Attack", 0.4f, false, (0.1f, "StartDamaging"), (0.3f, "StopDamaging"), (0.4f, "enableAttack"));
         Clip(right, "RightHandDeath", 1f, false);
         GameObject message = Make("PlayerAttackMessage");

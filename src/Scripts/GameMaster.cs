@@ -160,7 +160,7 @@ public class GameMaster : MonoBehaviour {
 	}
 
 	Rune LoadRune (string prefabName) {
-		Rune rune = Instantiate ((GameObject)Resources.Load ("Prefabs/Runes/" + prefabName)).GetComponent<Rune> ();
+		Rune rune = Instantiate ((GameObject)Resources.Load ("Prefabs/Runes/" + prefabName), new Vector3 (Equipment.ABYSS, Equipment.ABYSS, 0), Quaternion.identity).GetComponent<Rune> ();
 		rune.PickedUp = true;
 		return rune;
 	}
