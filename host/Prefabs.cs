@@ -110,7 +110,7 @@ public static partial class Prefabs
             gm.tutorialSigns[i] = Make("TutorialSign" + i);
             Look(gm.tutorialSigns[i]);
         }
-        gm.startingLoot = new GameObject[] { Weapon("Sword", Equipment.EquipmentCategory.SWORD, Equipment.WeaponType.ONE_HAND), Offhand("Wooden Shield", Equipment.EquipmentType.SHIELD, Equipment.EquipmentCategory.WOODEN), Armor("Cloth Shirt", Equipment.EquipmentType.SHIRT, Equipment.EquipmentCategory.CLOTH), Armor("Leather Boots", Equipment.EquipmentType.BOOTS, Equipment.EquipmentCategory.LEATHER) };
+        gm.startingLoot = new GameObject[] { Weapon("Sword", Equipment.EquipmentCategory.SWORD, Equipment.WeaponType.ONE_HAND), Offhand("Wooden Shield", Equipment.EquipmentType.SHIELD, Equipment.EquipmentCategory.WOODEN), Armor("Cloth Shirt", Equipment.EquipmentType.SHIRT, Equipment.EquipmentCategory.CLOTH), Armor("Cloth Boots", Equipment.EquipmentType.BOOTS, Equipment.EquipmentCategory.CLOTH) };
         return root;
     }
 
