@@ -28,6 +28,7 @@ public class GameScene : IDisposable
             server = new ScoreServer(Version.Split(' ')[1]);
         WWWUtils.webappAddress = server.Address;
         GameMaster.currentLevel = 0;
+        EnemyBuffsManager.playerSlowed = EnemyBuffsManager.playerPoisoned = false;
 
         EngineLoop.BuildingAssets = true;
         GameObject gameMaster = Prefabs.GameMaster();

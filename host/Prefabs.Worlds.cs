@@ -3,6 +3,8 @@ using UnityEngine;
 
 public static partial class Prefabs
 {
+    const int Columns = 16, Rows = 8;  // the rooms' size in tiles
+
     static GameObject Tile(string name, string tag, bool solid)
     {
         GameObject tile = Make(name, null, tag);
@@ -28,8 +30,8 @@ public static partial class Prefabs
         Dungeon dungeon = go.AddComponent<Dungeon>();
         dungeon.tooltipIndex = tooltipIndex;
         dungeon.lightColor = light;
-        dungeon.columns = 16;
-        dungeon.rows = 8;
+        dungeon.columns = Columns;
+        dungeon.rows = Rows;
         dungeon.tileWidth = dungeon.tileHeight = 16;
         dungeon.floorTiles = new[] { new Dungeon.RandomTile(1, Tile(name + " Floor", "Untagged", false)) };
         dungeon.distanceBetweenObstacleAndBorder = 32;
@@ -61,56 +63,58 @@ public static partial class Prefabs
         return dungeon;
     }
 
+    // The four worlds in TooltipsData.worldNames order; the loot and fire are shared among them.
     static GameObject[] Worlds()
     {
+        GameObject fire = Fire();
+        GameObject mace = Weapon("Mace", Equipment.EquipmentCategory.MACE, Equipment.WeaponType.ONE_HAND);
+        GameObject axe = Weapon("Axe", Equipment.EquipmentCategory.AXE, Equipment.WeaponType.TWO_HAND);
+        GameObject bow = Weapon("Bow", Equipment.EquipmentCategory.BOW, Equipment.WeaponType.RANGED);
+        GameObject shield = Offhand("Steel Shield", Equipment.EquipmentType.SHIELD, Equipment.EquipmentCategory.STEEL);
+        GameObject orb = Offhand("Orb", Equipment.EquipmentType.ORB, Equipment.EquipmentCategory.ENERGY);
+        GameObject chainmail = Armor("Chainmail", Equipment.EquipmentType.CUIRASS, Equipment.EquipmentCategory.CHAINMAIL);
+        GameObject robe = Armor("Robe", Equipment.EquipmentType.SHIRT, Equipment.EquipmentCategory.ROBE);
+        GameObject helm = Armor("Helm", Equipment.EquipmentType.HELM, Equipment.EquipmentCategory.CHAINMAIL);
+        GameObject hood = Armor("Hood", Equipment.EquipmentType.HOOD, Equipment.EquipmentCategory.CLOTH);
+        GameObject gloves = Armor("Gloves", Equipment.EquipmentType.GLOVES, Equipment.EquipmentCategory.CLOTH);
+        GameObject boots = Armor("Boots", Equipment.EquipmentType.BOOTS, Equipment.EquipmentCategory.CHAINMAIL);
+        GameObject heart = Heart(), rune = Rune("Arcane Missle"), scroll = Scroll();
+        BasicEnemy zombie = Enemy<BasicEnemy>("Zombie", 12, 1, true);
+        Creeper creeper = Creeper();
+        SwampMushroom mushroom = SwampMushroom();
+
         Dungeon underground = World("Underground", 0, new Color(0.6f, 0.6f, 0.7f));
-        underground.obstacleTiles = new[] { new Dungeon.RandomTile(1, Tile("Rock", "Obstacle", true)) };
-        underground.enemyTiles = new[] { new Dungeon.RandomTile(2, Enemy<BasicEnemy>("Zombie", 12, 1, true).gameObject), new Dungeon.RandomTile(1, Enemy<BasicEnemy>("Eye Biter", 8, 1, true).gameObject) };
-        underground.bossArray = new[] { Enemy<BasicBoss>("Boss", 40, 2, false).gameObject };
-        underground.lootTable = new[] {
-            Weapon("Axe", Equipment.EquipmentCategory.AXE, Equipment.WeaponType.TWO_HAND),
-            Weapon("Bow", Equipment.EquipmentCategory.BOW, Equipment.WeaponType.RANGED),
-            Offhand("Orb", Equipment.EquipmentType.ORB, Equipment.EquipmentCategory.ENERGY),
-            Armor("Chainmail", Equipment.EquipmentType.CUIRASS, Equipment.EquipmentCategory.CHAINMAIL),
-            Armor("Robe", Equipment.EquipmentType.SHIRT, Equipment.EquipmentCategory.ROBE),
-            Armor("Helm", Equipment.EquipmentType.HELM, Equipment.EquipmentCategory.PLATE),
-            Armor("Hood", Equipment.EquipmentType.HOOD, Equipment.EquipmentCategory.CLOTH),
-            Armor("Gloves", Equipment.EquipmentType.GLOVES, Equipment.EquipmentCategory.LEATHER),
-            Heart(), Rune("Arcane Missle"), Scroll() };
-        return new[] { underground.gameObject };
+        underground.obstacleTiles = Tiles(Tile("Rock", "Obstacle", true));
+        underground.specialTiles = Tiles(fire);
+        underground.enemyTiles = Tiles(zombie, zombie, Enemy<BasicEnemy>("Eye Biter", 8, 1, true), creeper);
+        underground.bossArray = new[] { Lograst(fire).gameObject };
+        underground.lootTable = new[] { axe, bow, orb, chainmail, robe, helm, hood, gloves, heart, rune, scroll };
+
+        Dungeon castle = World("The Castle", 1, new Color(0.7f, 0.6f, 0.5f));
+        castle.obstacleTiles = Tiles(Tile("Pillar", "Obstacle", true), CastleTrap());
+        castle.specialTiles = Tiles(fire);
+        castle.enemyTiles = Tiles(BlackKnight(), Mummy(), zombie);
+        castle.bossArray = new[] { DarkWizard().gameObject };
+        castle.lootTable = new[] { mace, axe, shield, chainmail, helm, boots, heart, scroll };
+
+        Dungeon forest = World("Forest of Frogs", 2, new Color(0.5f, 0.8f, 0.5f));
+        forest.obstacleTiles = Tiles(Tile("Tree", "Obstacle", true));
+        forest.enemyTiles = Tiles(Frogspawn(), FrogShaman());
+        forest.bossArray = new[] { FrogBoss(fire).gameObject };
+        forest.lootTable = new[] { mace, bow, orb, robe, hood, boots, heart, rune };
+
+        Dungeon marsh = World("Grey Marsh", 3, new Color(0.5f, 0.5f, 0.5f));
+        marsh.obstacleTiles = Tiles(Tile("Dead Tree", "Obstacle", true));
+        marsh.specialTiles = Tiles(MarshPuddle());
+        marsh.enemyTiles = Tiles(mushroom, Enemy<BasicEnemy>("Swamp Bat", 8, 1, true, b => b.maxSpeed = 60), creeper);
+        marsh.bossArray = new[] { MushroomBoss(mushroom).gameObject };
+        marsh.lootTable = new[] { axe, bow, shield, robe, chainmail, gloves, heart, rune, scroll };
+        return new[] { underground.gameObject, castle.gameObject, forest.gameObject, marsh.gameObject };
     }
 
-    // An enemy: body, attack trigger, animator states with the events BasicEnemy waits for.
-    public static T Enemy<T>(string name, float hp, float damage, bool elite) where T : BasicEnemy
+    // Tiles of equal chance (a prefab given twice comes twice as often).
+    static Dungeon.RandomTile[] Tiles(params Object[] prefabs)
     {
-        GameObject go = Make(name, null, "Enemy");
-        Look(go);
-        Body(go);
-        Box(go, 12, 12, false);
-        GameObject attack = Make("AttackCollider", go);
-        Box(attack, 20, 20, true);
-        attack.AddComponent<EnemyAttackManager>();
-        Clip(go, "Idle", 1f, true);
-        Clip(go, "Attack", 0.5f, false, (0.5f, "AttackEnded"));
-        Clip(go, "Death", 0.5f, false, (0.5f, "DestroyEnemy"));
-        T enemy = go.AddComponent<T>();
-        enemy.hp = hp;
-        enemy.basicDamage = damage;
-        enemy.maxSpeed = 40;
-        enemy.updateDelay = 0.1f;
-        enemy.startingStuckProof = 1;
-        enemy.knockback = 2;
-        enemy.lootChance = 60;
-        enemy.instantLootChance = 60;
-        enemy.xp = 40;
-        enemy.attackCooldown = 1;
-        enemy.attackSound = Sound(name + "Attack");
-        if (elite)
-        {
-            T eliteEnemy = Enemy<T>("Elite " + name, hp * 2, damage * 2, false);
-            eliteEnemy.isElite = true;
-            enemy.eliteVersionPrefab = eliteEnemy.gameObject;
-        }
-        return enemy;
+        return System.Array.ConvertAll(prefabs, p => new Dungeon.RandomTile(1, p as GameObject ?? ((Component)p).gameObject));
     }
 }

@@ -113,6 +113,8 @@ public class GameMaster : MonoBehaviour {
 		SendScore ();
 		Destroy (CurrentQuest.gameObject);
 		CurrentDungeon.GetComponent<Dungeon> ().Remove ();
+		// the next level is laid out around the camera, and its first room's signs and enchanter around the origin
+		Camera.main.transform.position = new Vector3 (0, 0, Camera.main.transform.position.z);
 		StartCoroutine (StartLevel ());
 	}
 

@@ -76,13 +76,14 @@ namespace UnityEngine
             }
         }
 
-        // Sends the events in (from, to] (or [from, to]); false when the state changed or the object went.
+        // Sends the events in (from, to] (or [from, to]), with the same slack at both ends so that an event
+        // is sent once; false when the state changed or the object went.
         bool Fire(Clip clip, float from, float to, bool fromIncluded)
         {
             int entered = entries;
             foreach (var e in clip.events)
             {
-                if (e.time < from || (e.time == from && !fromIncluded) || e.time > to + Slack) continue;
+                if ((fromIncluded ? e.time < from : e.time <= from + Slack) || e.time > to + Slack) continue;
                 if (destroyed || go.destroyed || !go.ActiveInHierarchy) return false;
                 if (!EngineLoop.Dispatch(go, e.method, null))
                     Debug.LogError("AnimationEvent '" + e.method + "' on animation '" + clip.state + "' has no receiver! Are you missing a component?");

@@ -1,0 +1,77 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class BossTests : DungeonPlay
+{
+    [Fact]
+    public void LograstChargesWhenHitOftenAndRunningIntoFireStunsIt()
+    {
+        Lograst lograst = (Lograst)EnterBossRoom(0);
+        AudioSource voice = lograst.GetComponent<AudioSource>();
+        float hp = Player.hp;
+        for (int i = 0; i < 4; i++)
+            lograst.TakeDamage(1, 0, Player.transform);
+        Assert.True(Game.StepUntil(() => voice.clip == lograst.chargeSound, 10));
+        Assert.True(Game.StepUntil(() => Player.hp < hp, 150));
+        Assert.Equal(hp - 4, Player.hp, 2);
+
+        FireCollision fire = Player.CurrentRoom.holder.GetComponentsInChildren<FireCollision>().First();
+        lograst.transform.position = fire.transform.position;
+        Game.Step(10);
+        Assert.Equal(lograst.stunnedSound, voice.clip);
+        Vector3 stunned = lograst.transform.position;
+        Game.Step(60);
+        Assert.Equal(stunned, lograst.transform.position);
+        KillBoss(lograst);
+    }
+
+    [Fact]
+    public void TheDarkWizardCastsMissilesAndTeleportsAwayWhenThePlayerComesNear()
+    {
+        BasicBoss wizard = EnterBossRoom(1);
+        float hp = Player.hp;
+        Assert.True(Game.StepUntil(() => Player.hp < hp, 200));
+        Assert.True(Exists("Dark Missle(Clone)"));
+        Vector3 at = wizard.transform.position;
+        Player.transform.position = at + new Vector3(24, 0, 0);
+        Assert.True(Game.StepUntil(() => wizard.transform.position != at, 100));
+        KillBoss(wizard);
+    }
+
+    [Fact]
+    public void TheFrogBossSpitsAPuddleThatHurtsAndStompsWhenThePlayerIsNear()
+    {
+        BasicBoss frog = EnterBossRoom(2);
+        Assert.True(Game.StepUntil(() => Exists("Frog Puddle(Clone)"), 100));
+        float hp = Player.hp;
+        Assert.True(Game.StepUntil(() => Player.hp < hp, 50));
+        Player.transform.position = frog.transform.position + new Vector3(24, 0, 0);
+        hp = Player.hp;
+        Assert.True(Game.StepUntil(() => Printed("stomp routine") && Player.hp < hp, 200));
+        KillBoss(frog);
+    }
+
+    [Fact]
+    public void TheMushroomBossGrowsMushroomsThenSpitsMissiles()
+    {
+        BasicBoss boss = EnterBossRoom(3);
+        Assert.True(Game.StepUntil(() => Player.CurrentRoom.enemies.OfType<SwampMushroom>().Count() == 8, 500));
+        Assert.True(Game.StepUntil(() => Exists("Mushroom Spit(Clone)"), 200));
+        KillBoss(boss);
+    }
+
+    [Fact]
+    public void TheLevelExitLeftByTheBossLeadsToTheNextLevel()
+    {
+        KillBoss(EnterBossRoom(0));
+        Player.transform.position = GameObject.Find("Level Exit(Clone)").transform.position;
+        Assert.True(Game.StepUntil(() => GameMaster.currentLevel == 1 && Level.DungeonReady && Master.loadingText.text == "All done!", 100));
+        Game.Step(2);
+        Assert.Equal("The Castle", Level.boardName);
+        Assert.Equal(1, SaveSystem.LoadGame().gameLevel);
+        Assert.Equal(Vector3.zero, Player.transform.position);
+        Assert.EndsWith(" 1", Player.CurrentRoom.holder.name);
+        Assert.Equal(Level.dungeonMusic, Master.MusicManager.MusicAudioSource.clip);
+    }
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+using Xunit;
+
+public class TrapTests : DungeonPlay
+{
+    [Fact]
+    public void TheCastleTrapDropsItsWeightOnWhoWalksUnderIt()
+    {
+        Place(Prefab(1, "Castle Trap"), 64, -32);
+        Player.transform.position = At(32, -32);
+        float hp = Player.hp;
+        Game.Axis("Horizontal", 1);
+        Assert.True(Game.StepUntil(() => Player.hp < hp, 30));
+        Game.Axis("Horizontal", 0);
+        Assert.Equal(hp - 3, Player.hp, 2);
+    }
+
+    [Fact]
+    public void FireBurnsItsLightSlowsEyeBitersAndMarshPuddlesSlowWhoWadesIn()
+    {
+        Place(Prefab(0, "Fire"), 64, -32);
+        Player.transform.position = At(32, -32);
+        float hp = Player.hp;
+        Game.Axis("Horizontal", 1);
+        Assert.True(Game.StepUntil(() => Player.hp < hp, 30));
+        Game.Axis("Horizontal", 0);
+        Game.Step(10);
+        Assert.Equal(hp - 1, Player.hp, 2);
+        Assert.True(Player.transform.position.x < At(32, 0).x);
+
+        BasicEnemy eyeBiter = Spawn<BasicEnemy>(0, "Eye Biter", 96, -32);
+        Game.Step(2);
+        Assert.Equal(0.5f, eyeBiter.movementModifier);
+
+        Place(Prefab(3, "Marsh Puddle"), -64, -32);
+        Player.transform.position = At(-64, -32);
+        Game.Step(2);
+        Assert.Equal(0.3f, Master.pc.movementModifier);
+        Player.transform.position = At(-64, 16);
+        Game.Step(2);
+        Assert.Equal(1f, Master.pc.movementModifier);
+    }
+}
