@@ -38,7 +38,6 @@ namespace UnityEngine
         public string tag { get { Check(); return rawTag; } set { Check(); rawTag = value; } }
         public Transform transform { get { Check(); return tr; } }
         public bool activeSelf { get { Check(); return active; } }
-        public bool activeInHierarchy { get { Check(); return ActiveInHierarchy; } }
         internal bool ActiveInHierarchy { get { return active && (tr.parentT == null || tr.parentT.go.ActiveInHierarchy); } }
 
         public void SetActive(bool value)

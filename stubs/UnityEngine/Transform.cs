@@ -1,6 +1,6 @@
 // Stand-in for Unity's UnityEngine.Transform and RectTransform: a plain hierarchy. World position is
 // parent.position + localPosition (parent rotation and scale do not move children), world rotation is
-// parent.rotation * localRotation, lossyScale the product of the localScales.
+// parent.rotation * the local rotation, lossyScale the product of the localScales.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -16,7 +16,6 @@ namespace UnityEngine
         internal Transform() { }
 
         public Vector3 localPosition { get { Check(); return localPos; } set { Check(); localPos = value; } }
-        public Quaternion localRotation { get { Check(); return localRot; } set { Check(); localRot = value; } }
         public Vector3 localScale { get { Check(); return localScl; } set { Check(); localScl = value; } }
 
         public Vector3 position
@@ -70,7 +69,6 @@ namespace UnityEngine
 
         static float Div(float a, float b) { return b == 0f ? a : a / b; }
 
-        public int childCount { get { Check(); return children.Count; } }
         public Transform GetChild(int index) { Check(); return children[index]; }
 
         // A direct child by name, or a path of names separated by '/'.

@@ -123,7 +123,6 @@ namespace UnityEngine.EventSystems
         public static EventSystem current { get; set; }
         [NonSerialized] GameObject selected;
 
-        public GameObject currentSelectedGameObject { get { return selected; } }
         public void SetSelectedGameObject(GameObject selected) { this.selected = selected; }
 
         void OnEnable() { current = this; }
