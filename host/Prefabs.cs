@@ -248,6 +248,7 @@ public static partial class Prefabs
         gm.pickupText = canvas.transform.FindChild("PickupText").GetComponent<Text>();
         gm.loadingText = canvas.transform.FindChild("LoadingText").GetComponent<Text>();
         gm.versionText = canvas.transform.FindChild("VersionText").GetComponent<Text>();
+        gm.bossHpBar = canvas.transform.FindChild("BossHp").GetComponent<Image>();
         gm.SpellSlotsImages = new Image[4];
         for (int i = 0; i < 4; i++)
             gm.SpellSlotsImages[i] = Slot(canvas, "SpellSlot" + i, true).GetComponent<Image>();

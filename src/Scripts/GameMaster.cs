@@ -61,6 +61,8 @@ public class GameMaster : MonoBehaviour {
 	public RectTransform[] inventorySlots;
 	public RectTransform[] equipmentSlots;
 	public Image[] SpellSlotsImages;
+	public Image bossHpBar;
+	private float bossHpBarWidth;
 	[HideInInspector]
 	public int[] inventoryCurrentSelection = new int[] { 0, 2 };
 	[HideInInspector]
@@ -82,6 +84,7 @@ public class GameMaster : MonoBehaviour {
 				Login (config.login, config.password);
 		}
 		tooltipData.currentLanguage = settings.tooltipLang;
+		bossHpBarWidth = bossHpBar.rectTransform.sizeDelta.x;
 	}
 
 	void Start () {
@@ -98,6 +101,8 @@ public class GameMaster : MonoBehaviour {
 	}
 
 	IEnumerator StartLevel () {
+		// each boss takes the bar's width when it starts as its full HP
+		bossHpBar.rectTransform.sizeDelta = new Vector2 (bossHpBarWidth, bossHpBar.rectTransform.sizeDelta.y);
 		CurrentDungeon = Instantiate (dungeons [currentLevel % dungeons.Length]);
 		Dungeon dungeon = CurrentDungeon.GetComponent<Dungeon> ();
 		yield return StartCoroutine (dungeon.SetupDungeon (loadingText));
@@ -238,6 +243,7 @@ public class GameMaster : MonoBehaviour {
 
 	public void HidePickupText () {
 		pickupText.text = string.Empty;
+		pickupItem = null;
 	}
 
 	public void PickupEquipment () {

@@ -400,6 +400,8 @@ public class PlayerData : Damagable{
     public float BlockValue {
         get
         {
+            if (equipmentTable[(int)BodyParts.OFFHAND] == null)
+                return 0;
             return equipmentTable[(int)BodyParts.OFFHAND].bonusBlock;
         }
     }
@@ -631,6 +633,7 @@ public class PlayerData : Damagable{
             GameMaster.instance.UpdateEquipmentSprite(bodyPart);
         }
         hp = 0;
+        dead = true;
         GameMaster.instance.PlayerDied();
 
     }

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class BossTests : DungeonPlay
@@ -73,5 +74,6 @@ public class BossTests : DungeonPlay
         Assert.Equal(Vector3.zero, Player.transform.position);
         Assert.EndsWith(" 1", Player.CurrentRoom.holder.name);
         Assert.Equal(Level.dungeonMusic, Master.MusicManager.MusicAudioSource.clip);
+        Assert.Equal(600, GameObject.Find("BossHp").GetComponent<Image>().rectTransform.sizeDelta.x);
     }
 }

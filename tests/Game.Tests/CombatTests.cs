@@ -93,6 +93,16 @@ public class CombatTests : Play
     }
 
     [Fact]
+    public void BlockingWithNoShieldLetsTheHitThrough()
+    {
+        Enemy(new Vector3(-12, 0, 0));
+        Game.Hold("Block");
+        float hp = Player.hp;
+        Assert.True(Game.StepUntil(() => Player.hp < hp, 100), "the hit did not go through");
+        Assert.False(Printed("Exception"));
+    }
+
+    [Fact]
     public void AKillGivesXpAndALevelUpGivesPointsToRaiseAttributesInTheInventory()
     {
         Wear(e => e.equipmentType == Equipment.EquipmentType.WEAPON && e.weaponType != Equipment.WeaponType.RANGED);

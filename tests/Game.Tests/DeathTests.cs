@@ -25,4 +25,16 @@ public class DeathTests : Setups
         Assert.True(Game.Click("CreditsBackButton"));
         Assert.False(credits.activeSelf);
     }
+
+    [Fact]
+    public void AHitAfterDeathDoesNotRunTheDeathAgain()
+    {
+        Master.Login("player" + System.Guid.NewGuid().ToString("N").Substring(0, 8), "secret");
+        Game.Step(3);
+        Player.TakeSpecialDamage(1000);
+        Game.Step(3);
+        Player.TakeSpecialDamage(1);
+        Game.Step(3);
+        Assert.Single(Output, line => line.Contains("Setting score: true"));
+    }
 }

@@ -69,6 +69,18 @@ public class ItemTests : Play
     }
 
     [Fact]
+    public void PickupAwayFromAnItemTakesNothing()
+    {
+        Game.Axis("Vertical", 1);
+        Assert.True(Game.StepUntil(() => Master.pickupText.text != "", 20), "no item reached");
+        Game.Axis("Vertical", -1);
+        Assert.True(Game.StepUntil(() => Master.pickupText.text == "", 60), "the item was not left");
+        Game.Axis("Vertical", 0);
+        Press("Pickup");
+        Assert.Null(Player.inventoryTable[0, 2]);
+    }
+
+    [Fact]
     public void AWornRubyHeartHealsOnUseItem()
     {
         RubyHeart heart = UnityEngine.Object.Instantiate(Master.dungeons.SelectMany(d => d.GetComponent<Dungeon>().lootTable).Select(g => g.GetComponent<RubyHeart>()).First(h => h != null));

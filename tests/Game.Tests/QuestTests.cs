@@ -65,4 +65,14 @@ public class QuestTests : Play
         Assert.True(Printed("[FloatText] Quest completed"));
         Assert.Equal(Vector3.zero, quest.reward.position);
     }
+
+    [Fact]
+    public void ASlayQuestThatDrewNoEnemyStillPlacesItsRewardAndCompletes()
+    {
+        Start(8);
+        Quest quest = Master.CurrentQuest;
+        Assert.Equal((Quest.QuestType.KILL_SUPERELITE, null), (quest.type, quest.target));
+        Assert.True(quest.completed);
+        Assert.Equal(Vector3.zero, quest.reward.position);
+    }
 }

@@ -28,7 +28,7 @@ public class SaveTests : Setups
 
         EnterLevelExit();
         Assert.True(File.Exists(Path.Combine(DataDirectory, "savedStateNORMAL")));
-        var saved = (weapon.name, weapon.bonusDamage, weapon.weight, shield.name, boots.name, rune.name, mail.name, mail.bonusArmor, mail.weight);
+        var saved = (weapon.name, weapon.bonusDamage, weapon.weight, shield.name, shield.bonusBlock, boots.name, rune.name, mail.name, mail.bonusArmor, mail.weight);
 
         Start(1);
         Assert.Equal(1, GameMaster.currentLevel);
@@ -37,7 +37,7 @@ public class SaveTests : Setups
         Equipment[] worn = Player.equipmentTable;
         Equipment loadedWeapon = worn[(int)PlayerData.BodyParts.WEAPON], loadedMail = Player.inventoryTable[0, 2].GetComponent<Equipment>();
         Rune loadedRune = Player.runesTable[(int)PlayerData.RuneSlots.INTERACTION_BUTTON];
-        Assert.Equal(saved, (loadedWeapon.name, loadedWeapon.bonusDamage, loadedWeapon.weight, worn[(int)PlayerData.BodyParts.OFFHAND].name, worn[(int)PlayerData.BodyParts.LEGS].name,
+        Assert.Equal(saved, (loadedWeapon.name, loadedWeapon.bonusDamage, loadedWeapon.weight, worn[(int)PlayerData.BodyParts.OFFHAND].name, worn[(int)PlayerData.BodyParts.OFFHAND].bonusBlock, worn[(int)PlayerData.BodyParts.LEGS].name,
             loadedRune.name, loadedMail.name, loadedMail.bonusArmor, loadedMail.weight));
         Assert.Equal(Equipment.ABYSS, loadedRune.transform.position.x);
         Enchantment enchantment = Player.inventoryTable[1, 2].GetComponent<EnchantmentScroll>().enchantment;

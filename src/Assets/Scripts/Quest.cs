@@ -198,13 +198,12 @@ public class Quest : MonoBehaviour {
 		print(target);
 		try{
             title = title.Replace("?", lang.GetEnemyName(target.GetComponent<BasicEnemy>()));
+            description = description.Replace("?", lang.GetEnemyName(target.GetComponent<BasicEnemy>()));
 		}catch(System.NullReferenceException e)
 		{
-			print(target.GetComponent<BasicEnemy>());
+			print(target);
 			print(e);
 		}
-
-        description = description.Replace("?", lang.GetEnemyName(target.GetComponent<BasicEnemy>()));		
 	}
 
 	void PrepareCollectItemQuest()

@@ -21,7 +21,7 @@ public class SaveSystem  {
 	public class EquipmentDTO{
 		public string prefabName;
 		public int weight;
-		public int bonusAgi, bonusArmor, bonusStr, bonusCon, bonusSpi, bonusInt;
+		public int bonusAgi, bonusArmor, bonusStr, bonusCon, bonusSpi, bonusInt, bonusBlock;
 		public float bonusDmg, bonusKno;
 		public float speed;
 		public int bonusCounter;
@@ -40,6 +40,7 @@ public class SaveSystem  {
 			this.bonusDmg = eq.bonusDamage;
 			this.bonusKno = eq.bonusKnockback;
 			this.bonusArmor = eq.bonusArmor;
+			this.bonusBlock = eq.bonusBlock;
 			this.speed = eq.animationSpeed;
 			this.weight = eq.weight;
 			this.eqType = eq.equipmentType;
@@ -79,6 +80,7 @@ public class SaveSystem  {
 			eqInstance.bonusDamage = this.bonusDmg;
 			eqInstance.bonusKnockback = this.bonusKno;
 			eqInstance.bonusArmor = this.bonusArmor;
+			eqInstance.bonusBlock = this.bonusBlock;
 			eqInstance.animationSpeed = this.speed;
 			eqInstance.weight = weight;
 			eqInstance.attrBonusesCounter = this.bonusCounter;
