@@ -12,20 +12,22 @@ using UnityStandardAssets.CrossPlatformInput;
 public class GameScene : IDisposable
 {
     public const string Version = "Version 1.0";
-    static ScoreServer server;
+    readonly ScoreServer server;
 
     public Camera Camera { get; private set; }
 
     // A new game: the engine is emptied, the assets built, the scene loaded; the first frame runs.
-    public GameScene(int seed, string dataDirectory, Action<string> output)
+    // The language and mode are the Settings that the scene's GameMaster holds; the score server
+    // answers serverVersion (null: the game's) and keeps its accounts in the data folder.
+    public GameScene(int seed, string dataDirectory, Action<string> output, Settings.TooltipLanguage language = Settings.TooltipLanguage.EN,
+        Settings.GameMode mode = Settings.GameMode.NORMAL, string serverVersion = null)
     {
         EngineLoop.Reset();
         EngineLoop.Output += output;
         UnityEngine.Random.InitState(seed);
         Application.persistentDataPath = dataDirectory;
         Directory.CreateDirectory(dataDirectory);
-        if (server == null)
-            server = new ScoreServer(Version.Split(' ')[1]);
+        server = new ScoreServer(serverVersion ?? Version.Split(' ')[1], Path.Combine(dataDirectory, "scores"));
         WWWUtils.webappAddress = server.Address;
         GameMaster.currentLevel = 0;
         EnemyBuffsManager.playerSlowed = EnemyBuffsManager.playerPoisoned = false;
@@ -33,6 +35,9 @@ public class GameScene : IDisposable
         EngineLoop.BuildingAssets = true;
         GameObject gameMaster = Prefabs.GameMaster();
         EngineLoop.BuildingAssets = false;
+        Settings settings = gameMaster.GetComponentInChildren<GameMaster>().settings;
+        settings.tooltipLang = language;
+        settings.gameMode = mode;
 
         GameObject cameraObject = new GameObject("Main Camera");
         cameraObject.tag = "MainCamera";
@@ -79,7 +84,8 @@ public class GameScene : IDisposable
         return true;
     }
 
-    // The renderer's part: the active sprites that the camera sees; floors and walls counted.
+    // The renderer's part: the active sprites that the camera sees, floors and walls counted, then
+    // the active UI texts that show something.
     public List<string> Look()
     {
         List<string> seen = new List<string>();
@@ -100,6 +106,12 @@ public class GameScene : IDisposable
         }
         foreach (KeyValuePair<string, int> tile in tiles)
             seen.Add(tile.Key + " x" + tile.Value);
+        foreach (GameObject go in EngineLoop.SceneObjects())
+        {
+            Text text = go.GetComponent<Text>();
+            if (text != null && text.enabled && text.text != "")
+                seen.Add("[" + go.name + "] " + text.text);
+        }
         return seen;
     }
 
@@ -109,17 +121,24 @@ public class GameScene : IDisposable
         string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0)
             return true;
-        switch (words[0])
+        try
         {
-            case "hold": Hold(words[1]); break;
-            case "release": Release(words[1]); break;
-            case "axis": Axis(words[1], float.Parse(words[2], CultureInfo.InvariantCulture)); break;
-            case "wait": Step(int.Parse(words[1])); break;
-            case "click": if (!Click(words[1])) output("no active button " + words[1]); break;
-            case "login": GameMaster.instance.Login(words[1], words[2]); break;
-            case "look": foreach (string seen in Look()) output("  " + seen); break;
-            case "quit": return false;
-            default: output("unknown command: " + words[0]); break;
+            switch (words[0])
+            {
+                case "hold": Hold(words[1]); break;
+                case "release": Release(words[1]); break;
+                case "axis": Axis(words[1], float.Parse(words[2], CultureInfo.InvariantCulture)); break;
+                case "wait": Step(int.Parse(words[1])); break;
+                case "click": if (!Click(words[1])) output("no active button " + words[1]); break;
+                case "login": GameMaster.instance.Login(words[1], words[2]); break;
+                case "look": foreach (string seen in Look()) output("  " + seen); break;
+                case "quit": return false;
+                default: output("unknown command: " + words[0]); break;
+            }
+        }
+        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is OverflowException)
+        {
+            output("missing or bad argument: " + line.Trim());
         }
         return true;
     }
@@ -128,5 +147,6 @@ public class GameScene : IDisposable
     {
         EngineLoop.Quit();
         EngineLoop.Reset();
+        server.Dispose();
     }
 }

@@ -1,7 +1,9 @@
 // Stand-in for the game's online score server (the web app that WWWUtils calls under /scores).
-// Plain: accounts and the best score per game mode in memory, answered over HTTP on 127.0.0.1 only.
+// Plain: accounts and the best score per game mode, kept in a file (a line "user password", then
+// "user_MODE score" lines), answered over HTTP on 127.0.0.1 only.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -12,13 +14,23 @@ public class ScoreServer : IDisposable
     readonly HttpListener listener = new HttpListener();
     readonly Dictionary<string, string> passwords = new Dictionary<string, string>();
     readonly Dictionary<string, long> scores = new Dictionary<string, long>();
-    readonly string version;
+    readonly string version, file;
 
     public string Address { get; }
 
-    public ScoreServer(string version)
+    public ScoreServer(string version, string file)
     {
         this.version = version;
+        this.file = file;
+        if (File.Exists(file))
+            foreach (string line in File.ReadAllLines(file))
+            {
+                string[] words = line.Split(' ');
+                if (words[0].Contains("_"))
+                    scores[words[0]] = long.Parse(words[1]);
+                else
+                    passwords[words[0]] = words[1];
+            }
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -57,7 +69,10 @@ public class ScoreServer : IDisposable
             {
                 string[] login = parts[2].Split('_');
                 if (!passwords.ContainsKey(login[0]))
+                {
                     passwords[login[0]] = login[1];
+                    Keep();
+                }
                 return passwords[login[0]] == login[1] ? "true" : "false";
             }
             if (parts.Length == 4 && parts[1] == "inGameGetScore" && parts[2] == "gamemodeScore")
@@ -77,10 +92,19 @@ public class ScoreServer : IDisposable
                 string key = user[0] + "_" + set[0];
                 scores.TryGetValue(key, out long best);
                 scores[key] = Math.Max(best, long.Parse(set[1]));
+                Keep();
                 return "true";
             }
             return "false";
         }
+    }
+
+    void Keep()
+    {
+        var lines = new List<string>();
+        foreach (var account in passwords) lines.Add(account.Key + " " + account.Value);
+        foreach (var score in scores) lines.Add(score.Key + " " + score.Value);
+        File.WriteAllLines(file, lines);
     }
 
     bool Known(string user, string password)

@@ -33,12 +33,11 @@ public class SettingsTests : Play
         Assert.DoesNotContain("Weight", Master.pickupText.text);
     }
 
-    // A new game in that mode, chosen before its level starts.
+    // A new game in that mode, as the host's --mode starts it.
     void StartIn(Settings.GameMode mode)
     {
         Game.Dispose();
-        Game = new GameScene(1, DataDirectory, Output.Add);
-        Master.settings.gameMode = mode;
+        Game = new GameScene(1, DataDirectory, Output.Add, mode: mode);
         Assert.True(Game.StepUntil(() => Master.CurrentQuest != null && Master.CurrentQuest.reward != null, 200), "the level did not start");
     }
 
