@@ -14,11 +14,14 @@ public static partial class Prefabs
         return tile;
     }
 
-    static GameObject Exit(string name)
+    // A door in the border: its trigger takes the player through when open; a solid tile just behind
+    // it, on the outer side, keeps the player in when closed.
+    static GameObject Exit(string name, Vector2 outward)
     {
         GameObject exit = Make(name);
         Look(exit);
         Box(exit, 8, 8, true);
+        Box(exit, 16, 16, false).offset = outward * 8;
         exit.AddComponent<SceneExit>();
         return exit;
     }
@@ -47,10 +50,10 @@ public static partial class Prefabs
         GameObject wall = Tile(name + " Wall", "RoomWall", true);
         dungeon.leftBorderWall = dungeon.rightBorderWall = dungeon.topBorderWall = dungeon.botBorderWall = wall;
         dungeon.leftBotAngleBorderWall = dungeon.rightBotAngleBorderWall = dungeon.leftTopAngleBorderWall = dungeon.rightTopAngleBorderWall = wall;
-        dungeon.exitTileLeft = Exit("Exit Left");
-        dungeon.exitTileRight = Exit("Exit Right");
-        dungeon.exitTileTop = Exit("Exit Top");
-        dungeon.exitTileBot = Exit("Exit Bottom");
+        dungeon.exitTileLeft = Exit("Exit Left", Vector2.left);
+        dungeon.exitTileRight = Exit("Exit Right", Vector2.right);
+        dungeon.exitTileTop = Exit("Exit Top", Vector2.up);
+        dungeon.exitTileBot = Exit("Exit Bottom", Vector2.down);
         dungeon.levelExit = Make("Level Exit");
         Look(dungeon.levelExit);
         Box(dungeon.levelExit, 12, 12, true);

@@ -309,7 +309,7 @@ public static partial class Prefabs
     {
         GameObject enchanter = Make("Enchanter");
         Look(enchanter);
-        Box(enchanter, 16, 16, false);
+        Box(enchanter, 16, 6, false).offset = new Vector2(0, -10);  // its foot, clear of the way to a Top exit
         enchanter.AddComponent<Enchanter>().interactiveName = "Enchanter";
         return enchanter;
     }

@@ -1,10 +1,12 @@
 // Stand-in for Unity's 2D physics: Rigidbody2D moves its transform by velocity each frame (unless
-// kinematic; no gravity, no pushing). Each frame every active collider on a body (its own or a parent's
-// Rigidbody2D) is tested against every other active collider not on the same body: boxes as
-// axis-aligned rectangles, circles as circles, sizes scaled by |lossyScale|, a zero size touches
-// nothing. An overlap sends OnTriggerEnter2D/Stay2D/Exit2D(Collider2D other) when either collider is a
-// trigger, else OnCollisionEnter2D/Stay2D/Exit2D(Collision2D), to the MonoBehaviours of each collider's
-// own GameObject (each side gets the other collider). A destroyed collider sends its Exits as it goes.
+// kinematic; no gravity, no pushing), along x then y; on each, its solid colliders stop touching a solid
+// collider without a body (a wall, an obstacle) ahead, so a body slides along walls. Each frame every
+// active collider on a body (its own or a parent's Rigidbody2D) is tested against every other active
+// collider not on the same body: boxes as axis-aligned rectangles, circles as circles, sizes scaled by
+// |lossyScale|, a zero size touches nothing; two solid colliders touching (within Touch) overlap. An
+// overlap sends OnTriggerEnter2D/Stay2D/Exit2D(Collider2D other) when either collider is a trigger, else
+// OnCollisionEnter2D/Stay2D/Exit2D(Collision2D), to the MonoBehaviours of each collider's own GameObject
+// (each side gets the other collider). A destroyed collider sends its Exits as it goes.
 using System;
 using System.Collections.Generic;
 
@@ -117,19 +119,41 @@ namespace UnityEngine
             return list;
         }
 
-        static bool Overlap(Shape a, Shape b)
+        // Whether they overlap, each grown by grow (shrunk when negative).
+        static bool Overlap(Shape a, Shape b, float grow = 0f)
         {
             if (a.Empty || b.Empty) return false;
             if (a.radius >= 0f && b.radius >= 0f)
-                return (a.center - b.center).sqrMagnitude < (a.radius + b.radius) * (a.radius + b.radius);
+                return (a.center - b.center).sqrMagnitude < (a.radius + b.radius + grow) * (a.radius + b.radius + grow);
             if (a.radius < 0f && b.radius < 0f)
-                return Math.Abs(a.center.x - b.center.x) < a.half.x + b.half.x && Math.Abs(a.center.y - b.center.y) < a.half.y + b.half.y;
+                return Math.Abs(a.center.x - b.center.x) < a.half.x + b.half.x + grow && Math.Abs(a.center.y - b.center.y) < a.half.y + b.half.y + grow;
             Shape circle = a.radius >= 0f ? a : b, box = a.radius >= 0f ? b : a;
             var nearest = new Vector2(
                 Math.Max(box.center.x - box.half.x, Math.Min(circle.center.x, box.center.x + box.half.x)),
                 Math.Max(box.center.y - box.half.y, Math.Min(circle.center.y, box.center.y + box.half.y)));
-            return (nearest - circle.center).sqrMagnitude < circle.radius * circle.radius;
+            return (nearest - circle.center).sqrMagnitude < (circle.radius + grow) * (circle.radius + grow);
         }
+
+        const float Touch = 0.01f;
+
+        // How far (d) a body's solid shapes go along x (or y) before a wall ahead, that they would get
+        // into, stops them touching it. A wall already overlapped holds them only while they go nearer.
+        static float Travel(List<Shape> own, List<Shape> walls, bool x, float d)
+        {
+            foreach (Shape s in own)
+                foreach (Shape w in walls)
+                {
+                    Shape moved = s;
+                    moved.center += x ? new Vector2(d, 0f) : new Vector2(0f, d);
+                    float ahead = (x ? w.center.x - s.center.x : w.center.y - s.center.y) * Math.Sign(d);
+                    if (ahead <= 0f || !Overlap(moved, w, -Touch)) continue;
+                    float gap = ahead - Reach(s, x) - Reach(w, x);
+                    d = Math.Sign(d) * Math.Max(0f, Math.Min(Math.Abs(d), gap));
+                }
+            return d;
+        }
+
+        static float Reach(Shape s, bool x) { return s.radius >= 0f ? s.radius : x ? s.half.x : s.half.y; }
 
         static long Key(Collider2D a, Collider2D b)
         {
@@ -139,16 +163,22 @@ namespace UnityEngine
         internal static void Step()
         {
             float dt = Time.deltaTime;
+            List<Shape> shapes = ActiveShapes();
+            List<Shape> walls = shapes.FindAll(s => s.body == null && !s.c.isTrigger);
             foreach (Rigidbody2D rb in EngineLoop.bodies.ToArray())
             {
                 if (rb.destroyed || rb.isKinematic || !rb.go.ActiveInHierarchy) continue;
+                List<Shape> own = shapes.FindAll(s => ReferenceEquals(s.body, rb) && !s.c.isTrigger);
+                Vector2 v = rb.velocity;
+                float dx = Travel(own, walls, true, v.x * dt);
+                for (int i = 0; i < own.Count; i++) { Shape s = own[i]; s.center.x += dx; own[i] = s; }
+                float dy = Travel(own, walls, false, v.y * dt);
                 Transform t = rb.go.tr;
                 Vector3 p = t.position;
-                Vector2 v = rb.velocity;
-                t.position = new Vector3(p.x + v.x * dt, p.y + v.y * dt, p.z);
+                t.position = new Vector3(p.x + dx, p.y + dy, p.z);
             }
 
-            List<Shape> shapes = ActiveShapes();
+            shapes = ActiveShapes();
             var now = new Dictionary<long, Contact>();
             for (int i = 0; i < shapes.Count; i++)
             {
@@ -157,9 +187,10 @@ namespace UnityEngine
                 {
                     if (j == i || ReferenceEquals(shapes[j].body, shapes[i].body)) continue;
                     if (shapes[j].body != null && j < i) continue;
-                    if (!Overlap(shapes[i], shapes[j])) continue;
                     Collider2D a = shapes[i].c, b = shapes[j].c;
-                    now[Key(a, b)] = new Contact { a = a, b = b, trigger = a.isTrigger || b.isTrigger };
+                    bool trigger = a.isTrigger || b.isTrigger;
+                    if (!Overlap(shapes[i], shapes[j], trigger ? 0f : Touch)) continue;
+                    now[Key(a, b)] = new Contact { a = a, b = b, trigger = trigger };
                 }
             }
 

@@ -74,4 +74,20 @@ public class BossTests : DungeonPlay
         Assert.EndsWith(" 1", Player.CurrentRoom.holder.name);
         Assert.Equal(Level.dungeonMusic, Master.MusicManager.MusicAudioSource.clip);
     }
+
+    [Fact]
+    public void TheClosedDoorAndTheWallsKeepThePlayerInTheBossRoom()
+    {
+        EnterBossRoom(0);
+        Dungeon.Room room = Player.CurrentRoom;
+        Vector3 center = room.holder.position, door = Door.transform.position - center;
+        bool sideways = door.x != 0;
+        Assert.True(Game.StepUntil(() => !Master.CinematicMode, 200));
+        Game.Axis(sideways ? "Horizontal" : "Vertical", System.Math.Sign(door.x + door.y));
+        System.Func<bool> outside = () => Mathf.Abs(Player.transform.position.x - center.x) > 128 || Mathf.Abs(Player.transform.position.y - center.y) > 64;
+        Assert.False(Game.StepUntil(outside, 60), "out through the door");
+        Game.Axis(sideways ? "Vertical" : "Horizontal", 1);
+        Assert.False(Game.StepUntil(outside, 90), "out through the wall");
+        Assert.Same(room, Player.CurrentRoom);
+    }
 }

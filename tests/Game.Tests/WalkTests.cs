@@ -28,4 +28,22 @@ public class WalkTests : Play
         Assert.Equal(scene.cameraMoveLocation, Game.Camera.transform.position);
         Assert.True(Vector3.Distance(scene.teleportLocation, Player.transform.position) < 4);
     }
+
+    [Fact]
+    public void WalkingUpThePlayerStopsAtTheEnchanterWithinReachThenSlidesAlongItToTheTopWall()
+    {
+        Dungeon.Room first = Player.CurrentRoom;
+        Enchanter enchanter = first.holder.GetComponentInChildren<Enchanter>();
+        Game.Axis("Vertical", 1);
+        Game.Step(60);
+        Assert.True(Player.transform.position.y < enchanter.transform.position.y);
+        Assert.Same(enchanter, Master.defaultInteractive);
+
+        Game.Axis("Horizontal", 1);
+        Game.Step(15);
+        Game.Axis("Horizontal", 0);
+        Game.Step(30);
+        Assert.Same(first, Player.CurrentRoom);
+        Assert.Equal(64 - 8 - 6, Player.transform.position.y, 2);  // under the top wall's tiles (16 high) at 64
+    }
 }
