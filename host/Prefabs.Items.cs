@@ -78,6 +78,9 @@ public static partial class Prefabs
         spell.missleCountIncreaseRate = 5;
         spell.ArcaneMisslePrefab = Make("Arcane Missle", null, "PlayerProjectile");
         Look(spell.ArcaneMisslePrefab);
+        Body(spell.ArcaneMisslePrefab);
+        Box(spell.ArcaneMisslePrefab, 4, 4, true);
+        spell.ArcaneMisslePrefab.AddComponent<ArcaneMissleOrb>().speed = 120;
         Resource("Prefabs/Runes/", rune.gameObject);
         return rune.gameObject;
     }

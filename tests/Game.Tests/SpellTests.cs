@@ -3,11 +3,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class SpellTests : Play
+public class SpellTests : Setups
 {
     static int Missiles(ArcaneMissle spell)
     {
-        return EngineLoop.SceneObjects().Count(o => o.name == spell.ArcaneMisslePrefab.name + "(Clone)");
+        return EngineLoop.SceneObjects().Count(o => o.name == spell.ArcaneMisslePrefab.name + "(Clone)" && o.GetComponent<Rune>() == null);
     }
 
     [Fact]
@@ -30,6 +30,7 @@ public class SpellTests : Play
         Press("ShowUI");
         Game.Step(15);
 
+        EnterRoomWithEnemies();
         float mana = Player.Mana;
         int missiles = Missiles(spell);
         Game.Hold("Casting");
@@ -49,5 +50,23 @@ public class SpellTests : Play
 
         Assert.True(Game.StepUntil(() => !spell.onCooldown, (int)(spell.cooldown / 0.02f) + 5));
         Assert.Equal(0, cooldown.fillAmount);
+    }
+
+    [Fact]
+    public void ArcaneMisslesOrbsFlyToTheNearestEnemyOfTheRoomAndHurtIt()
+    {
+        Rune rune = NewItem<Rune>();
+        ArcaneMissle spell = (ArcaneMissle)rune.Spell;
+        Player.AddRune(rune, PlayerData.RuneSlots.ATTACK_BUTTON);
+        Dungeon.Room room = EnterRoomWithEnemies().Room;
+        BasicEnemy enemy = room.enemies.OrderBy(e => Vector3.Distance(e.transform.position, Player.transform.position)).First();
+        float hp = enemy.hp;
+
+        Game.Hold("Casting");
+        Press("Attack");
+        Game.Release("Casting");
+        Assert.True(Missiles(spell) > 0);
+        Assert.True(Game.StepUntil(() => Missiles(spell) == 0, 100), "the orbs are still there");
+        Assert.True(enemy == null || enemy.hp <= hp - spell.PowerWithPlayerBonus);
     }
 }
