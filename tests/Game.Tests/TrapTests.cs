@@ -3,27 +3,29 @@ using Xunit;
 
 public class TrapTests : DungeonPlay
 {
-    [Fact]
-    public void TheCastleTrapDropsItsWeightOnWhoWalksUnderIt()
+    // A world's trap put ahead of the player, who walks right into it until hurt; the HP before.
+    float WalkIntoUntilHurt(int world, string name)
     {
-        Place(Prefab(1, "Castle Trap"), 64, -32);
+        Place(Prefab(world, name), 64, -32);
         Player.transform.position = At(32, -32);
         float hp = Player.hp;
         Game.Axis("Horizontal", 1);
         Assert.True(Game.StepUntil(() => Player.hp < hp, 30));
         Game.Axis("Horizontal", 0);
+        return hp;
+    }
+
+    [Fact]
+    public void TheCastleTrapDropsItsWeightOnWhoWalksUnderIt()
+    {
+        float hp = WalkIntoUntilHurt(1, "Castle Trap");
         Assert.Equal(hp - 3, Player.hp, 2);
     }
 
     [Fact]
     public void FireBurnsItsLightSlowsEyeBitersAndMarshPuddlesSlowWhoWadesIn()
     {
-        Place(Prefab(0, "Fire"), 64, -32);
-        Player.transform.position = At(32, -32);
-        float hp = Player.hp;
-        Game.Axis("Horizontal", 1);
-        Assert.True(Game.StepUntil(() => Player.hp < hp, 30));
-        Game.Axis("Horizontal", 0);
+        float hp = WalkIntoUntilHurt(0, "Fire");
         Game.Step(10);
         Assert.Equal(hp - 1, Player.hp, 2);
         Assert.True(Player.transform.position.x < At(32, 0).x);
