@@ -30,14 +30,16 @@ public class OnlineTests : Play
     [Fact]
     public void AScoreSentAtGameOverIsTheHighScoreFetchedAfter()
     {
-        Login("secret");
+        // A password with characters that a URL gives other meanings.
+        Login("my #1/secret?");
+        Assert.NotNull(Master.account);
         Master.account.score = 42;
         Player.TakeSpecialDamage(1000);
         Game.Step(3);
         Assert.True(Printed("Setting score: true"));
 
         Start(1);
-        Login("secret");
+        Login("my #1/secret?");
         Assert.Equal(42, Master.account.highscore);
     }
 

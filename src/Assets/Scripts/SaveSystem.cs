@@ -171,9 +171,8 @@ public class SaveSystem  {
             psvs.score = GameMaster.instance.account.score;
             filePath += GameMaster.instance.account.username;
         }
-		FileStream stream = File.Create(filePath);
-		formatter.Serialize(stream, psvs);
-		stream.Close();
+		using (FileStream stream = File.Create(filePath))
+			formatter.Serialize(stream, psvs);
 	
 	}
 	
@@ -186,10 +185,9 @@ public class SaveSystem  {
 		if(File.Exists(filePath))
 		{
 			BinaryFormatter formatter = new BinaryFormatter();
-			FileStream stream = File.Open(filePath, FileMode.Open);
-			
-			PlayerSaveState psvs = (PlayerSaveState)formatter.Deserialize(stream);
-			stream.Close();
+			PlayerSaveState psvs;
+			using (FileStream stream = File.Open(filePath, FileMode.Open))
+				psvs = (PlayerSaveState)formatter.Deserialize(stream);
 
 			return psvs;
 		}
@@ -216,17 +214,16 @@ public class SaveSystem  {
 			cSave.password = GameMaster.instance.account.password;
 		}
 		BinaryFormatter formatter = new BinaryFormatter();
-		FileStream stream = File.Create(Application.persistentDataPath + configPersistancePath);
-		formatter.Serialize(stream, cSave);
-		stream.Close();
+		using (FileStream stream = File.Create(Application.persistentDataPath + configPersistancePath))
+			formatter.Serialize(stream, cSave);
 	}
 	public static ConfigSave LoadConfig(){
 		if(File.Exists(Application.persistentDataPath + configPersistancePath))
 		{
 			BinaryFormatter formatter = new BinaryFormatter();
-			FileStream stream = File.Open(Application.persistentDataPath + configPersistancePath, FileMode.Open);
-			ConfigSave sdss = (ConfigSave)formatter.Deserialize(stream);
-			stream.Close();
+			ConfigSave sdss;
+			using (FileStream stream = File.Open(Application.persistentDataPath + configPersistancePath, FileMode.Open))
+				sdss = (ConfigSave)formatter.Deserialize(stream);
 			return sdss;
 		}
 		Debug.LogError("Save file not found");

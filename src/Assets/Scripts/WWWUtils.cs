@@ -13,14 +13,14 @@ public abstract class WWWUtils : MonoBehaviour {
 	private static readonly string getGameVersion = "/getGameVersion.htm";
 
 		public static IEnumerator WWWLogin (String username, String password) {
-		string address = webappAddress + loginAddres + username + "_" + password + ".htm";
+		string address = webappAddress + loginAddres + Uri.EscapeDataString (username) + "_" + Uri.EscapeDataString (password) + ".htm";
 		WWW www = new WWW (address);
 		yield return www;
 		wwwResponse = www.text;
 	}
 	
 	public static IEnumerator WWWGetScore (String username, String password, Settings.GameMode mode) {
-		string address = webappAddress + scoreAddres + username + "_" + password + "_" + ((int) mode + 1) + ".htm";
+		string address = webappAddress + scoreAddres + Uri.EscapeDataString (username) + "_" + Uri.EscapeDataString (password) + "_" + ((int) mode + 1) + ".htm";
 		WWW www = new WWW (address);
 		yield return www;
 		string response = www.text;
@@ -32,7 +32,7 @@ public abstract class WWWUtils : MonoBehaviour {
 	}
 
 	public static IEnumerator WWWSetScore (String username, String password, Settings.GameMode mode, long score) {
-		string address = webappAddress + setScoreAddres + username + "_" + password + "/" + ((int) mode + 1) + "_" + score + ".htm";
+		string address = webappAddress + setScoreAddres + Uri.EscapeDataString (username) + "_" + Uri.EscapeDataString (password) + "/" + ((int) mode + 1) + "_" + score + ".htm";
 		WWW www = new WWW (address);
 		yield return www;
 		Debug.Log ("Setting score: " + www.text);
@@ -42,10 +42,10 @@ public abstract class WWWUtils : MonoBehaviour {
 		string address = webappAddress + getGameVersion;
 		WWW www = new WWW (address);
 		yield return www;
-		string newVersion = www.text;
+		string newVersion = www.text.Trim ();
 		string version = thisVersion.Split (' ')[1];
 		Debug.Log ("Compare " + newVersion + " " + version);
-		if (newVersion != version) {
+		if (newVersion != "" && newVersion != version) {
 			textObject.text = "New version available!";
 		}
 	}
