@@ -235,6 +235,7 @@ public class EnchantingMenu : MonoBehaviour {
 		eq.bonusBlock = selectedEnchantment.enchantment.bonusBlock;
 		eq.bonusDamage = selectedEnchantment.enchantment.bonusDamage;
 		eq.bonusInt = selectedEnchantment.enchantment.bonusInt;
+		eq.bonusKnockback = selectedEnchantment.enchantment.bonusKnockback;
 		eq.bonusMaxHp = selectedEnchantment.enchantment.bonusMaxHp;
 		eq.bonusSpirit = selectedEnchantment.enchantment.bonusSpirit;
 		eq.bonusStrength = selectedEnchantment.enchantment.bonusStrength;

@@ -34,11 +34,11 @@ public class ArcaneMissle : Spell
         int offsetY = 0;
         int offsetX = 0;
         int gap = 3;
-        int offsetSoma = misslesFired*gap;
         if (misslesFired > 4)
         {
             misslesFired = 4;
         }
+        int offsetSoma = misslesFired*gap;
         for (int i = 1; i <= misslesFired; i++)
         {
             float posX = player.position.x + (side*(offsetSoma-offsetX));

@@ -45,6 +45,7 @@ public class MusicManager : MonoBehaviour {
 
     public void PlayDefeatMusic()
     {
+        StopAllCoroutines();
         SetMusic(defeatMusic);
     }
 }

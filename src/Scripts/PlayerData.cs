@@ -89,9 +89,9 @@ public class PlayerData : Damagable{
 
     void Awake(){
         maxHp = initMaxHp + ConstitutionWithBonuses;
-        maxMana = initMaxMana;
+        maxMana = initMaxMana + SpiritWithBonuses;
         hp = maxHp;
-        mana = maxMana + SpiritWithBonuses;
+        mana = maxMana;
 
         InitDamagableComponents();
         equipmentTable = new Equipment[GetPossibleBodyParts().Length];
@@ -447,6 +447,7 @@ public class PlayerData : Damagable{
         if (xp + gainedXp >= xpTillNextLevel) {
             xp = xp + gainedXp - xpTillNextLevel;
             LevelUp();
+            AddXp(0);
 
         } else {
             xp += gainedXp;
@@ -746,7 +747,11 @@ public class PlayerData : Damagable{
         {
             toInvRune = runesTable[slotInt];
             toInvRune.transform.SetParent(GameMaster.instance.CurrentDungeon.transform);
-            AddItemToInventory(toInvRune.gameObject);
+            if (!AddItemToInventory(toInvRune.gameObject))
+            {
+                toInvRune.PickedUp = false;
+                toInvRune.transform.position = new Vector3(myTransform.position.x, myTransform.position.y, myTransform.position.z);
+            }
         }
         rune.Spell.cooldownCounter = rune.Spell.Cooldown;
         runesTable[slotInt] = rune;

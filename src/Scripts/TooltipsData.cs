@@ -413,11 +413,12 @@ public class TooltipsData
         enchantWeaponDesc[ES] = "Encanta tu arma con magia para hacer más daño a los enemigos.";
         enchantWeaponDesc[DE] = "Verzaubere Deine Waffe mit der Kraft Deines Geistes und füge zusätzlichen Schaden, abhängig von deinem Geistwert, zu";
 
-        frostblast[ENG] = "Frostblast"; frostblast[PL] = "Frostblast"; frostblast[IT] = "Raffica di gelo"; frostblast[RU] = "морозный взрыв"; frostblast[ES] = "Ráfaga helada"; frostblast[DE] = "Frostwelle";
+        frostblast[ENG] = "Frostblast"; frostblast[PL] = "Frostblast"; frostblast[IT] = "Raffica di gelo"; frostblast[RU] = "морозный взрыв"; frostblast[NL] = "Frostblast"; frostblast[ES] = "Ráfaga helada"; frostblast[DE] = "Frostwelle";
         frostblastDesc[ENG] = "Release a wave of chill wind, freezing nearby enemies in place.";
         frostblastDesc[PL] = "Release a wave of chill wind, freezing nearby enemies in place.";
         frostblastDesc[IT] = "Rilascia l’onda del vento gelido per ghiacciare sul posto i nemici più vicini a te.";
         frostblastDesc[RU] = "выпускает волну лютого ветра, которая на ее пути замораживает на месте всех врагов ";
+        frostblastDesc[NL] = "Release a wave of chill wind, freezing nearby enemies in place.";
         frostblastDesc[ES] = "Libera una onda de aire gélido que congela a los enemigos cercanos.";
         frostblastDesc[DE] = "Eine Welle aus eiskaltem Wind gefriert alle, die sich in Deiner Nähe befinden.";
 
@@ -914,7 +915,7 @@ public class TooltipsData
 
         if (equipment.bonusAgility > 0 && equipment.bonusStrength > 0)
         {
-            if ((int)currentLanguage == 0)
+            if (currentLanguage != Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = this.enchantmentBerserk[langID] + " " + equipment.itemName;
                 equipment.enchantment.name = this.enchantmentBerserk[(int)currentLanguage];
@@ -922,7 +923,7 @@ public class TooltipsData
             else if (currentLanguage == Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipment.itemName + " " + this.enchantmentBerserk[langID];
-                equipment.enchantment.name = this.enchantmentBerserk[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName);
+                equipment.enchantment.name = this.enchantmentBerserk[(int)currentLanguage];
             }
 
             this.SetItemNameColor(equipment);
@@ -931,7 +932,7 @@ public class TooltipsData
 
         if (equipment.bonusAgility > 0 && equipment.bonusInt > 0)
         {
-            if ((int)currentLanguage == 0)
+            if (currentLanguage != Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = this.enchantmentCunning[langID] + " " + equipment.itemName;
                 equipment.enchantment.name = this.enchantmentCunning[(int)currentLanguage];
@@ -939,7 +940,7 @@ public class TooltipsData
             else if (currentLanguage == Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipment.itemName + " " + this.enchantmentCunning[langID];
-                equipment.enchantment.name = this.enchantmentCunning[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName);
+                equipment.enchantment.name = this.enchantmentCunning[(int)currentLanguage];
             }
 
             this.SetItemNameColor(equipment);
@@ -948,7 +949,7 @@ public class TooltipsData
 
         if (equipment.bonusAgility > 0 && equipment.bonusMaxHp > 0)
         {
-            if ((int)currentLanguage == 0)
+            if (currentLanguage != Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = this.enchantmentMonkey[langID] + " " + equipment.itemName;
                 equipment.enchantment.name = this.enchantmentMonkey[(int)currentLanguage];
@@ -956,7 +957,7 @@ public class TooltipsData
             else if (currentLanguage == Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipment.itemName + " " + this.enchantmentMonkey[langID];
-                equipment.enchantment.name = this.enchantmentMonkey[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName);
+                equipment.enchantment.name = this.enchantmentMonkey[(int)currentLanguage];
             }
 
             this.SetItemNameColor(equipment);
@@ -965,7 +966,7 @@ public class TooltipsData
 
         if (equipment.bonusAgility > 0 && equipment.bonusSpirit > 0)
         {
-            if ((int)currentLanguage == 0)
+            if (currentLanguage != Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = this.enchantmentEagle[langID] + " " + equipment.itemName;
                 equipment.enchantment.name = this.enchantmentEagle[(int)currentLanguage];
@@ -973,7 +974,7 @@ public class TooltipsData
             else if (currentLanguage == Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipment.itemName + " " + this.enchantmentEagle[langID];
-                equipment.enchantment.name = this.enchantmentEagle[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName);
+                equipment.enchantment.name = this.enchantmentEagle[(int)currentLanguage];
             }
 
             this.SetItemNameColor(equipment);
@@ -982,7 +983,7 @@ public class TooltipsData
 
         if (equipment.bonusStrength > 0 && equipment.bonusInt > 0)
         {
-            if ((int)currentLanguage == 0)
+            if (currentLanguage != Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = this.enchantmentBattlemage[langID] + " " + equipment.itemName;
                 equipment.enchantment.name = this.enchantmentBattlemage[(int)currentLanguage];
@@ -990,7 +991,7 @@ public class TooltipsData
             else if (currentLanguage == Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipment.itemName + " " + this.enchantmentBattlemage[langID];
-                equipment.enchantment.name = this.enchantmentBattlemage[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName);
+                equipment.enchantment.name = this.enchantmentBattlemage[(int)currentLanguage];
             }
 
             this.SetItemNameColor(equipment);
@@ -999,7 +1000,7 @@ public class TooltipsData
 
         if (equipment.bonusStrength > 0 && equipment.bonusMaxHp > 0)
         {
-            if ((int)currentLanguage == 0)
+            if (currentLanguage != Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = this.enchantmentBear[langID] + " " + equipment.itemName;
                 equipment.enchantment.name = this.enchantmentBear[(int)currentLanguage];
@@ -1007,7 +1008,7 @@ public class TooltipsData
             else if (currentLanguage == Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipment.itemName + " " + this.enchantmentBear[langID];
-                equipment.enchantment.name = this.enchantmentBear[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName);
+                equipment.enchantment.name = this.enchantmentBear[(int)currentLanguage];
             }
 
             this.SetItemNameColor(equipment);
@@ -1016,7 +1017,7 @@ public class TooltipsData
 
         if (equipment.bonusStrength > 0 && equipment.bonusSpirit > 0)
         {
-            if ((int)currentLanguage == 0)
+            if (currentLanguage != Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = this.enchantmentShaman[langID] + " " + equipment.itemName;
                 equipment.enchantment.name = this.enchantmentShaman[(int)currentLanguage];
@@ -1024,7 +1025,7 @@ public class TooltipsData
             else if (currentLanguage == Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipment.itemName + " " + this.enchantmentShaman[langID];
-                equipment.enchantment.name = this.enchantmentShaman[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName);
+                equipment.enchantment.name = this.enchantmentShaman[(int)currentLanguage];
             }
 
             this.SetItemNameColor(equipment);
@@ -1033,7 +1034,7 @@ public class TooltipsData
 
         if (equipment.bonusMaxHp > 0 && equipment.bonusInt > 0)
         {
-            if ((int)currentLanguage == 0)
+            if (currentLanguage != Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = this.enchantmentDruid[langID] + " " + equipment.itemName;
                 equipment.enchantment.name = this.enchantmentDruid[(int)currentLanguage];
@@ -1041,7 +1042,7 @@ public class TooltipsData
             else if (currentLanguage == Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipment.itemName + " " + this.enchantmentDruid[langID];
-                equipment.enchantment.name = this.enchantmentDruid[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName);
+                equipment.enchantment.name = this.enchantmentDruid[(int)currentLanguage];
             }
 
             this.SetItemNameColor(equipment);
@@ -1050,7 +1051,7 @@ public class TooltipsData
 
         if (equipment.bonusSpirit > 0 && equipment.bonusInt > 0)
         {
-            if ((int)currentLanguage == 0)
+            if (currentLanguage != Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = this.enchantmentSage[langID] + " " + equipment.itemName;
                 equipment.enchantment.name = this.enchantmentSage[(int)currentLanguage];
@@ -1058,7 +1059,7 @@ public class TooltipsData
             else if (currentLanguage == Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipment.itemName + " " + this.enchantmentSage[langID];
-                equipment.enchantment.name = this.enchantmentSage[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName);
+                equipment.enchantment.name = this.enchantmentSage[(int)currentLanguage];
             }
 
             this.SetItemNameColor(equipment);
@@ -1067,7 +1068,7 @@ public class TooltipsData
 
         if (equipment.bonusSpirit > 0 && equipment.bonusMaxHp > 0)
         {
-            if ((int)currentLanguage == 0)
+            if (currentLanguage != Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = this.enchantmentMonk[langID] + " " + equipment.itemName;
                 equipment.enchantment.name = this.enchantmentMonk[(int)currentLanguage];
@@ -1075,7 +1076,7 @@ public class TooltipsData
             else if (currentLanguage == Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipment.itemName + " " + this.enchantmentMonk[langID];
-                equipment.enchantment.name = this.enchantmentMonk[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName);
+                equipment.enchantment.name = this.enchantmentMonk[(int)currentLanguage];
             }
 
             this.SetItemNameColor(equipment);
@@ -1484,6 +1485,10 @@ public class TooltipsData
         if (itemName == "Enchant Weapon")
         {
             result += this.enchantWeaponDesc[(int)currentLanguage];
+        }
+        if (itemName == "Frostblast")
+        {
+            result += this.frostblastDesc[(int)currentLanguage];
         }
         return result;
     }

@@ -35,6 +35,7 @@ public class EnchantingTests : Play
     public void TheEnchanterBreaksAnEnchantedItemIntoAScrollThatEnchantsAnotherItem()
     {
         Equipment enchanted = Give(4, 2);
+        enchanted.bonusKnockback = 0.5f;
         OpenTheEnchanter();
         Assert.True(Master.enchantingMenu.activeSelf);
         Assert.True(Player.pc.IsAtEnchanting);
@@ -60,6 +61,7 @@ public class EnchantingTests : Play
         Assert.Equal(4, plain.bonusStrength);
         Assert.Equal(2, plain.bonusAgility);
         Assert.Equal(2, plain.attrBonusesCounter);
+        Assert.Equal(0.5f, plain.bonusKnockback);
         Assert.True(scroll == null);
         Assert.Null(Player.inventoryTable[0, 2]);
 

@@ -33,6 +33,20 @@ public class SettingsTests : Play
         Assert.DoesNotContain("Weight", Master.pickupText.text);
     }
 
+    [Fact]
+    public void AnItemWithTwoBonusesIsNamedInTheLanguageOfTheSettings()
+    {
+        Master.settings.tooltipLang = Settings.TooltipLanguage.IT;
+        Game.Step(1);
+        Equipment item = Object.Instantiate(Master.startingLoot.Select(g => g.GetComponent<Equipment>()).First(e => e != null));
+        item.bonusStrength = 2;
+        item.bonusAgility = 2;
+        item.attrBonusesCounter = 2;
+        item.enchantment = new Enchantment();
+        Assert.Contains("Frenetico", item.GetEquipmentTooltip(false));
+        Assert.Equal("Frenetico", item.enchantment.name);
+    }
+
     // A new game in that mode, as the host's --mode starts it.
     void StartIn(Settings.GameMode mode)
     {

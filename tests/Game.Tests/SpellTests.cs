@@ -53,6 +53,29 @@ public class SpellTests : Setups
     }
 
     [Fact]
+    public void ARuneReplacedWhileTheInventoryIsFullIsDroppedAtThePlayer()
+    {
+        // put on from the inventory, as the inventory does it
+        Rune old = NewItem<Rune>();
+        Player.AddItemToInventory(old.gameObject);
+        Player.AddRune(old, PlayerData.RuneSlots.ATTACK_BUTTON);
+        Player.inventoryTable[0, 2] = null;
+        Rune rune = NewItem<Rune>();
+        Player.AddItemToInventory(rune.gameObject);
+        for (int i = 0; i < 8; i++)
+            Player.AddItemToInventory(NewItem<Equipment>().gameObject);
+
+        Press("ShowUI");
+        Game.Step(15);
+        Game.Hold("Casting");
+        Press("Attack");
+        Game.Release("Casting");
+        Assert.Same(rune, Player.runesTable[(int)PlayerData.RuneSlots.ATTACK_BUTTON]);
+        Assert.False(old.PickedUp);
+        Assert.Equal(Player.transform.position, old.transform.position);
+    }
+
+    [Fact]
     public void ArcaneMisslesOrbsFlyToTheNearestEnemyOfTheRoomAndHurtIt()
     {
         Rune rune = NewItem<Rune>();

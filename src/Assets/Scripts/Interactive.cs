@@ -12,7 +12,7 @@ public class Interactive : MonoBehaviour {
     }
     private void OnCollisionExit2D(Collision2D collision)
     {
-        if (collision.collider.tag == "Player") {
+        if (collision.collider.tag == "Player" && GameMaster.instance.defaultInteractive == this) {
             GameMaster.instance.defaultInteractive = null;
         }
     }

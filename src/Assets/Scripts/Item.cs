@@ -15,13 +15,13 @@ public class Item : MonoBehaviour
     private void Awake()
     {
         anim = GetComponent<Animator>();
-        GetComponent<BoxCollider2D>().size = new Vector2(pickupColliderWidth, pickupColliderWidth);
+        GetComponent<BoxCollider2D>().size = new Vector2(pickupColliderWidth, pickupColliderHeight);
 
     }
 
     public void InitItem()
     {
-        GetComponent<BoxCollider2D>().size = new Vector2(pickupColliderWidth, pickupColliderWidth);
+        GetComponent<BoxCollider2D>().size = new Vector2(pickupColliderWidth, pickupColliderHeight);
         anim = GetComponent<Animator>();
     }
 

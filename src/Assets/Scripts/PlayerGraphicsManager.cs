@@ -122,7 +122,7 @@ public class PlayerGraphicsManager : MonoBehaviour {
 	public void setBodySprites(Sprite[] sprites)  
 	{  
 		if(sprites == null) {
-			bodySpriteSet = defaultHeadSet;
+			bodySpriteSet = defaultBodySet;
 		}  
 		else {
 			bodySpriteSet = sprites;
