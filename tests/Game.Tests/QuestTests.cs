@@ -66,13 +66,22 @@ public class QuestTests : Play
         Assert.Equal(Vector3.zero, quest.reward.position);
     }
 
+    // The room, the enemy or the item's dropper is drawn for each kind: never none, so no quest is done at once.
     [Fact]
-    public void ASlayQuestThatDrewNoEnemyStillPlacesItsRewardAndCompletes()
+    public void EveryQuestDrawsItsRoomTargetOrDropperAndIsNotDoneAtTheStart()
     {
-        Start(8);
-        Quest quest = Master.CurrentQuest;
-        Assert.Equal((Quest.QuestType.KILL_SUPERELITE, null), (quest.type, quest.target));
-        Assert.True(quest.completed);
-        Assert.Equal(Vector3.zero, quest.reward.position);
+        for (int seed = 1; seed <= 12; seed++)
+        {
+            Start(seed);
+            Quest quest = Master.CurrentQuest;
+            Assert.False(quest.completed, "seed " + seed + ": " + quest.type);
+            Assert.NotNull(quest.reward);
+            if (quest.type == Quest.QuestType.CLEAR_ROOM)
+                Assert.Contains(quest.questRoom, Level.Rooms);
+            else if (quest.type == Quest.QuestType.KILL_SUPERELITE)
+                Assert.True(quest.target.isElite && !quest.title.Contains("?"));
+            else
+                Assert.Single(Level.AllEnemies, e => e.dropsQuestItem);
+        }
     }
 }

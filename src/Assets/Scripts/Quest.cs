@@ -128,7 +128,7 @@ public class Quest : MonoBehaviour {
 		float probability = 100/dungeon.Rooms.Count;
 		foreach (Dungeon.Room r in dungeon.Rooms) 
 		{
-			if(UnityEngine.Random.Range(1f,100f) > probability && !r.isBossRoom)
+			if(UnityEngine.Random.Range(1f,100f) < probability && !r.isBossRoom)
 			{
 				dungeon.addEnemies(r, 6, 10);
 				questRoom = r;
@@ -152,7 +152,7 @@ public class Quest : MonoBehaviour {
 		float probability = 100/dungeon.AllEnemies.Count;
 		foreach (BasicEnemy e in dungeon.AllEnemies) 
 		{
-			if(UnityEngine.Random.Range(1f,100f) > probability && e.GetComponent<BasicBoss>() == null)
+			if(UnityEngine.Random.Range(1f,100f) < probability && e.GetComponent<BasicBoss>() == null)
 			{
 				if(e.isElite)
 				{
@@ -216,7 +216,7 @@ public class Quest : MonoBehaviour {
 		float probability = 100/dungeon.AllEnemies.Count;
 		foreach (BasicEnemy e in dungeon.AllEnemies) 
 		{
-			if(UnityEngine.Random.Range(1f,100f) > probability && e.GetComponent<BasicBoss>() == null)
+			if(UnityEngine.Random.Range(1f,100f) < probability && e.GetComponent<BasicBoss>() == null)
 			{
 				e.dropsQuestItem = true;
 				break;

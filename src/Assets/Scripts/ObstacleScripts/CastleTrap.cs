@@ -31,10 +31,9 @@ public class CastleTrap : MonoBehaviour {
 
     public void StopDamaging() {
         damages = false;
-        Utils.ShakeCamera(0.1f, shakeMagnitude);
+        StartCoroutine(Utils.ShakeCamera(0.1f, shakeMagnitude));
         audioS.pitch = Random.Range(0.8f, 1.2f);
         audioS.volume = GameMaster.instance.settings.soundEffectsVolume;
-        StartCoroutine(Utils.ShakeCamera(0.1f, 5f));
         audioS.Play();
     }
 

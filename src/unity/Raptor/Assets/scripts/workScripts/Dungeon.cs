@@ -462,8 +462,8 @@ public class Dungeon : MonoBehaviour
         positions[2] = new Vector3(-20, 20, 10);
         while (counter < 3)
         {
-            int randomLoot = UnityEngine.Random.Range(0, startingItems.Count-1);
-            if(GameMaster.instance.startingLoot[randomLoot] != null)
+            int randomLoot = UnityEngine.Random.Range(0, startingItems.Count);
+            if(startingItems[randomLoot] != null)
             {
                 GameObject temporaryObject = Instantiate(startingItems[randomLoot], positions[counter], Quaternion.identity) as GameObject;
                 instantiatedLoot.Add(temporaryObject);
@@ -638,7 +638,8 @@ public class Dungeon : MonoBehaviour
     //Randomly layout the enemies based on minimal values
     private void LayoutEnemies(Room room, int min, int max)
     {
-        int objectCount = Random.Range(min, max);
+        if (enemies == null) return;
+        int objectCount = Random.Range(min, max + 1);
         int actualSpawned = 0;
         List<GameObject> instantiatedEnemies = new List<GameObject>();
         while (actualSpawned < objectCount)
