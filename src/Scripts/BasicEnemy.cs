@@ -419,7 +419,7 @@ public class BasicEnemy : Damagable
                 }
                 
                 lastPlayerPosition = Target.transform.position;
-            } else {
+            } else if(currentNode.nextNode != null) {
                 currentNode = currentNode.nextNode;
             }
 

@@ -85,6 +85,7 @@ public class DarkWizard : BasicBoss
     }
 
     protected void AttackStartCast() {
+        casting = true;
         anim.Play("CastStomp");
     }
 

@@ -28,6 +28,24 @@ public class BossTests : DungeonPlay
     }
 
     [Fact]
+    public void LograstWaitsItsCooldownBeforeChargingAgain()
+    {
+        Lograst lograst = (Lograst)EnterBossRoom(0);
+        SpriteRenderer sprite = lograst.GetComponent<SpriteRenderer>();
+        System.Func<bool> tinted = () => sprite.color.g < 1;  // red while it winds up for a charge
+        System.Func<bool> farAndTinted = () =>  // the player kept farther than a charge needs
+        {
+            Vector3 at = lograst.transform.position;
+            if (Vector3.Distance(at, Player.transform.position) < 90)
+                Player.transform.position = new Vector3(at.x < Player.CurrentRoom.holder.position.x ? at.x + 100 : at.x - 100, at.y, 0);
+            return tinted();
+        };
+        Assert.True(Game.StepUntil(farAndTinted, 500));
+        Assert.True(Game.StepUntil(() => !tinted(), 200));  // it has charged
+        Assert.False(Game.StepUntil(farAndTinted, 150));
+    }
+
+    [Fact]
     public void TheDarkWizardCastsMissilesAndTeleportsAwayWhenThePlayerComesNear()
     {
         BasicBoss wizard = EnterBossRoom(1);
@@ -38,6 +56,17 @@ public class BossTests : DungeonPlay
         Player.transform.position = at + new Vector3(24, 0, 0);
         Assert.True(Game.StepUntil(() => wizard.transform.position != at, 100));
         KillBoss(wizard);
+    }
+
+    [Fact]
+    public void TheDarkWizardEndsItsCastBeforeTeleporting()
+    {
+        BasicBoss wizard = EnterBossRoom(1);
+        Assert.True(Game.StepUntil(() => Exists("Dark Missle(Clone)"), 200));  // its first cast under way
+        Vector3 at = wizard.transform.position;
+        Player.transform.position = at + new Vector3(24, 0, 0);
+        Assert.True(Game.StepUntil(() => wizard.transform.position != at, 100));
+        Assert.True(Printed("Cast end"));
     }
 
     [Fact]
@@ -60,6 +89,15 @@ public class BossTests : DungeonPlay
         Assert.True(Game.StepUntil(() => Player.CurrentRoom.enemies.OfType<SwampMushroom>().Count() == 8, 500));
         Assert.True(Game.StepUntil(() => Exists("Mushroom Spit(Clone)"), 200));
         KillBoss(boss);
+    }
+
+    [Fact]
+    public void TheMushroomBossGrowsNoMoreThanEightMushroomsWhileThePlayerStaysNear()
+    {
+        BasicBoss boss = EnterBossRoom(3);
+        Player.transform.position = boss.transform.position;
+        Assert.True(Game.StepUntil(() => Player.CurrentRoom.enemies.OfType<SwampMushroom>().Count() == 8, 800));
+        Assert.False(Game.StepUntil(() => Player.CurrentRoom.enemies.OfType<SwampMushroom>().Count() > 8, 300));
     }
 
     [Fact]

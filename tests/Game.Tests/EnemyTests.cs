@@ -78,6 +78,35 @@ public class EnemyTests : DungeonPlay
     }
 
     [Fact]
+    public void AFrogShamanHitTwiceInItsPanicCalmsDownToItsOwnPace()
+    {
+        FrogShaman shaman = Spawn<FrogShaman>(2, "FrogShaman", -96, 32);
+        shaman.updateDelay = 0.5f;  // slower than in its panic
+        Game.Step(2);
+        shaman.TakeDamage(1, 0, Player.transform);
+        Game.Step(10);
+        shaman.TakeDamage(1, 0, Player.transform);
+        Game.Step(150);
+        Assert.Equal(0.5f, shaman.updateDelay);
+    }
+
+    // The player in the room's corner, trees below and beside it: an enemy below cannot come near enough
+    // to strike, and keeps trying without an error when it has walked its whole path.
+    [Fact]
+    public void AnEnemyThatCannotReachThePlayerKeepsTrying()
+    {
+        Player.transform.position = At(-104, 40);
+        foreach (Vector2 at in new[] { new Vector2(-104, 24), new Vector2(-88, 40), new Vector2(-88, 24) })
+        {
+            GameObject tree = Place(Prefab(2, "Tree"), at.x, at.y);
+            Player.CurrentRoom.grid.Add(new Dungeon.PlacedTile(tree, tree.transform.position, Dungeon.PlacedTile.TileType.WALL));
+        }
+        Spawn<BasicEnemy>(0, "Zombie", -104, 8);
+        Game.Step(600);
+        Assert.False(Printed("NullReferenceException"));
+    }
+
+    [Fact]
     public void AFrogShamanBuffsAFrog()
     {
         Spawn<ForestSpawner>(2, "Frogspawn", 64, -32);

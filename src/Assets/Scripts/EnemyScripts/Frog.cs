@@ -107,7 +107,7 @@ public class Frog : BasicEnemy
 		{
 			rigid.velocity = new Vector2(0f, 0f);
 			if (hp < 1f)
-				yield return null;
+				yield break;
 			Vector3 direction = target.transform.position - myTransform.position;
 			Vector2 moveVector = (Vector2)(direction.normalized * pullForce);
 			target.GetComponent<Rigidbody2D>().velocity = moveVector;

@@ -122,6 +122,10 @@ public class FrogShaman : BasicEnemy
 			anim.Play("Idle");
 		}
 
+		if (frog == null)
+		{
+			yield break; //frog died during the channel
+		}
 
 		frog.IsBuffed = true;
 		frog.GetComponent<SpriteRenderer>().color = new Color(255f, 0f, 255f);
@@ -132,6 +136,11 @@ public class FrogShaman : BasicEnemy
 		effect.transform.parent = frog.transform;
 
 		yield return new WaitForSeconds(buffDuration);
+
+		if (frog == null)
+		{
+			yield break; //frog died, its effect with it
+		}
 
 		Destroy(effect);
 		frog.GetComponent<SpriteRenderer>().color = Color.white;
@@ -144,7 +153,7 @@ public class FrogShaman : BasicEnemy
 	{
 		base.TakeDamage(damage);
 
-		if (hp > 0f)
+		if (hp > 0f && !panic)
 		{
 			StartCoroutine(panicRoutine());
 		}

@@ -69,6 +69,7 @@ public class Lograst : BasicBoss
 	{
 		isAngry = true;
 		initCharge = true;
+		chargeWait = Time.time + chargeCooldown;
 	}
 
 	public void StartIdle()
@@ -201,13 +202,13 @@ public class Lograst : BasicBoss
 		SpriteRenderer sprite = GetComponent<SpriteRenderer>();
 
 
-		for(float i = 0f; i < 0.5f; i += 0.01f)
+		for(float i = 0f; i < 0.5f && isAngry; i += 0.01f)
 		{
 		  sprite.color = new Color(defaultColor.r, defaultColor.g - i, defaultColor.b - i);
 		  yield return new WaitForSeconds(0.01f);
 		}
 
-		readyToCharge = true;
+		readyToCharge = isAngry;
 	}
 
 	protected override void prepareRoom()

@@ -158,7 +158,7 @@ public class MushroomBoss : BasicBoss
 
 	public void SpawnMushrooms()
 	{
-		for (int i = 0; i < numberOfSpawns; i++)
+		for (int i = 0; i < numberOfSpawns && spawnedMushrooms.Count < 8; i++)
 		{
 			Vector3 randomSpawnPostion;
 			do
