@@ -10,6 +10,16 @@ public class SpellTests : Setups
         return EngineLoop.SceneObjects().Count(o => o.name == spell.ArcaneMisslePrefab.name + "(Clone)" && o.GetComponent<Rune>() == null);
     }
 
+    // The inventory opened and its selected rune put on the Attack button's slot.
+    void PutOnTheAttackSlotFromTheInventory()
+    {
+        Press("ShowUI");
+        Game.Step(15);
+        Game.Hold("Casting");
+        Press("Attack");
+        Game.Release("Casting");
+    }
+
     [Fact]
     public void ARunePutOnASlotCastsItsSpellForManaAndThenCoolsDown()
     {
@@ -17,11 +27,7 @@ public class SpellTests : Setups
         ArcaneMissle spell = (ArcaneMissle)rune.Spell;
         Player.AddItemToInventory(rune.gameObject);
 
-        Press("ShowUI");
-        Game.Step(15);
-        Game.Hold("Casting");
-        Press("Attack");
-        Game.Release("Casting");
+        PutOnTheAttackSlotFromTheInventory();
         Assert.Same(rune, Player.runesTable[(int)PlayerData.RuneSlots.ATTACK_BUTTON]);
         Assert.Null(Player.inventoryTable[0, 2]);
         Image slot = Master.SpellSlotsImages[0].transform.FindChild("InventoryElementWindow").GetComponent<Image>();
@@ -65,11 +71,7 @@ public class SpellTests : Setups
         for (int i = 0; i < 8; i++)
             Player.AddItemToInventory(NewItem<Equipment>().gameObject);
 
-        Press("ShowUI");
-        Game.Step(15);
-        Game.Hold("Casting");
-        Press("Attack");
-        Game.Release("Casting");
+        PutOnTheAttackSlotFromTheInventory();
         Assert.Same(rune, Player.runesTable[(int)PlayerData.RuneSlots.ATTACK_BUTTON]);
         Assert.False(old.PickedUp);
         Assert.Equal(Player.transform.position, old.transform.position);
