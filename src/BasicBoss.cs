@@ -23,8 +23,8 @@ public class BasicBoss : BasicEnemy {
 	protected override void Die () {
 		anim.Play (deathAnimationName);
 		GameMaster.instance.MusicManager.PlayVictoryMusic ();
-		Vector3 sPawnPoint = new Vector3 (myTransform.position.x, myTransform.position.y + 16.0f, myTransform.position.z);
-		GameObject loot = (GameObject)Instantiate (dungeon.lootTable[Random.Range(0, dungeon.lootTable.Length)], sPawnPoint, Quaternion.identity);
+		Vector3 spawnPoint = new Vector3 (myTransform.position.x, myTransform.position.y + 16.0f, myTransform.position.z);
+		GameObject loot = (GameObject)Instantiate (dungeon.lootTable[Random.Range(0, dungeon.lootTable.Length)], spawnPoint, Quaternion.identity);
 		if (loot.GetComponent<Equipment> () != null) {
 			loot.GetComponent<Equipment> ().itemLevel = Random.Range (GameMaster.currentLevel * 4, GameMaster.currentLevel * 4 + 8);
 			loot.GetComponent<Equipment> ().RandomizeStats ();

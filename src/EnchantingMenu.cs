@@ -151,18 +151,18 @@ public class EnchantingMenu : MonoBehaviour {
 		currentSelectedSlot [1] = 2;
 		itemSelectionImages = new Image[3, 3];
 		itemSelectionHighlight = new Image[3, 3];
-		int count = 0;
-		int count2 = 2;
+		int x = 0;
+		int y = 2;
 		foreach (RectTransform slot in itemSlots) {
-			if (count > 2) {
-				count = 0;
-				count2 -= 1;
+			if (x > 2) {
+				x = 0;
+				y -= 1;
 			}
-			itemSelectionImages [count,count2] = slot.FindChild ("InventoryElementWindow").GetComponent<Image> ();
-			itemSelectionHighlight [count,count2] = slot.FindChild ("InventoryElementSelection").GetComponent<Image> ();
-			itemSelectionImages [count,count2].CrossFadeAlpha (0.0f, 0, true);
-			itemSelectionHighlight [count,count2].CrossFadeAlpha (0.0f, 0, true);
-			++count;
+			itemSelectionImages [x,y] = slot.FindChild ("InventoryElementWindow").GetComponent<Image> ();
+			itemSelectionHighlight [x,y] = slot.FindChild ("InventoryElementSelection").GetComponent<Image> ();
+			itemSelectionImages [x,y].CrossFadeAlpha (0.0f, 0, true);
+			itemSelectionHighlight [x,y].CrossFadeAlpha (0.0f, 0, true);
+			++x;
 		}
 	}
 

@@ -515,8 +515,8 @@ public class BasicEnemy : Damagable
         }
         if (dir != 0)
         {
-            float xDistance = Mathf.Abs(myTransform.localScale.x) * dir;
-            myTransform.localScale = new Vector3(xDistance, myTransform.localScale.y, myTransform.localScale.z);
+            float xScale = Mathf.Abs(myTransform.localScale.x) * dir;
+            myTransform.localScale = new Vector3(xScale, myTransform.localScale.y, myTransform.localScale.z);
         }
     }
 

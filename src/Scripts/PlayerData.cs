@@ -384,15 +384,15 @@ public class PlayerData : Damagable{
     {
         get
         {
-            float knbwb = 0;
+            float knockback = 0;
             foreach (Equipment equip in equipmentTable)
             {
                 if (equip != null)
                 {
-                    knbwb+=equip.bonusKnockback;
+                    knockback+=equip.bonusKnockback;
                 }
             }
-            return knbwb;
+            return knockback;
 
         }
     }

@@ -110,7 +110,7 @@ public class TooltipsData
     public string[] strengthened = new string[10];
 
     // <enchant> <enchantment> <item> => for example: "Legendary <shadow with agility bonus> cloth hood"
-    public string[] enchants3 = new string[10];
+    public string[] legendary = new string[10];
 
     // BODY PARTS
     public string[] head = new string[10];
@@ -319,7 +319,7 @@ public class TooltipsData
         enchantmentSage[ENG] = "Sage"; enchantmentSage[PL] = "Mędrca"; enchantmentSage[IT] = "di Saggio"; enchantmentSage[RU] = "мудрец"; enchantmentSage[NL] = "Wijze"; enchantmentSage[ES] = "Sabio"; enchantmentSage[DE] = "Weiser";
         enchantmentMonk[ENG] = "Monk"; enchantmentMonk[PL] = "Mnicha"; enchantmentMonk[IT] = "di Monaco"; enchantmentMonk[RU] = "монах"; enchantmentMonk[NL] = "Monnik"; enchantmentMonk[ES] = "Monje"; enchantmentMonk[DE] = "Mönsch";
 
-        enchants3[ENG] = "Legendary"; enchants3[PL] = "Legendarn"; enchants3[IT] = "Fiabesco"; enchants3[RU] = "легендарный"; enchants3[NL] = "Legendarisch"; enchants3[ES] = "Legendario"; enchants3[DE] = "legendär";
+        legendary[ENG] = "Legendary"; legendary[PL] = "Legendarn"; legendary[IT] = "Fiabesco"; legendary[RU] = "легендарный"; legendary[NL] = "Legendarisch"; legendary[ES] = "Legendario"; legendary[DE] = "legendär";
 
         // <enchantment> <item> => for example: "Damaging dagger", "Hardened plate"
         hardened[ENG] = "Hardened"; hardened[PL] = "Utwardzon"; hardened[IT] = "Indurito"; hardened[RU] = "закалённый"; hardened[NL] = "Verharde"; hardened[ES] = "Endurecido"; hardened[DE] = "gehärtet";
@@ -898,14 +898,14 @@ public class TooltipsData
         {
             if (currentLanguage == Settings.TooltipLanguage.PL)
             {
-                equipment.itemName = this.enchants3[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName) + " " + equipment.itemName;
-                equipment.enchantment.name = this.enchants3[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName);
+                equipment.itemName = this.legendary[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName) + " " + equipment.itemName;
+                equipment.enchantment.name = this.legendary[(int)currentLanguage] + getPolishLastLetterForWord(equipment.itemName);
 
             }
             else
             {
-                equipment.itemName = this.enchants3[(int)currentLanguage] + " " + equipment.itemName;
-                equipment.enchantment.name = this.enchants3[(int)currentLanguage];
+                equipment.itemName = this.legendary[(int)currentLanguage] + " " + equipment.itemName;
+                equipment.enchantment.name = this.legendary[(int)currentLanguage];
             }
 
             this.SetItemNameColor(equipment);

@@ -155,25 +155,25 @@ public class PlayerControls : MonoBehaviour {
 
 					if (spellInfo) {
 						int orig = GameMaster.instance.spellSlotsCurrenSelection;
-						int idxy = orig;
+						int spellSlot = orig;
 						if (dirx < 0) {
-							idxy--;						
+							spellSlot--;						
 						} else if (dirx > 0) {
-							idxy++;
+							spellSlot++;
 						}
-						if (!GameMaster.instance.SelectSpellSlot (idxy)) {
+						if (!GameMaster.instance.SelectSpellSlot (spellSlot)) {
 							GameMaster.instance.SelectSpellSlot (orig);
 						}
 						inventorySelectWaitTime = Time.time + inventorySelectDelay;
 					} else if (navigatingEquipment) {
 						int origSel = GameMaster.instance.equipmentCurrentSelection;
-						int idx2 = origSel;
+						int equipmentSlot = origSel;
 						if (diry < 0) {
-							idx2++;
+							equipmentSlot++;
 						}  else if (diry > 0) {
-							idx2--;
+							equipmentSlot--;
 						} 
-						if (!GameMaster.instance.SelectEquipmentSlot (idx2)) {
+						if (!GameMaster.instance.SelectEquipmentSlot (equipmentSlot)) {
 							GameMaster.instance.SelectEquipmentSlot (origSel);
 						}
 						inventorySelectWaitTime = Time.time + inventorySelectDelay;

@@ -34,21 +34,21 @@ public class EnemyBuffsManager : MonoBehaviour
 			playerPoisoned = true;
 
             PlayerData player = GameMaster.instance.player.GetComponent<PlayerData>();
-			PlayerGraphicsManager pData = player.pgm;
+			PlayerGraphicsManager pgm = player.pgm;
 
 			player.HpBar.color = Color.green;
-			pData.ChangeSpriteColor(Color.green);
+			pgm.ChangeSpriteColor(Color.green);
 
 			for (int i = 0; i < duration; i++)
 			{
 				player.TakeSpecialDamage(tickDamage);
 				yield return new WaitForSeconds(1f);
-				pData.ChangeSpriteColor(Color.green);
+				pgm.ChangeSpriteColor(Color.green);
 			}
 
 
 
-			pData.ChangeSpriteColor(Color.white);
+			pgm.ChangeSpriteColor(Color.white);
 
 			player.HpBar.color = Color.white;
 			playerPoisoned = false;

@@ -288,47 +288,47 @@ public class Equipment : Item
         }
         else
         {
-            int n1 = 0; //low
-            int n2 = 0; //high
+            int lowArmor = 0;
+            int highArmor = 0;
             
             if (equipmentCategory == EquipmentCategory.ROBE)
             {
-                n1 = 0;
-                n2 = GameMaster.currentLevel * 2;
+                lowArmor = 0;
+                highArmor = GameMaster.currentLevel * 2;
                 baseArmorValuesMultiplier = 2;
                 bonusAttributesDividier = 5;
                 weight = 0;
             }
             if (equipmentCategory == EquipmentCategory.CLOTH)
             {
-                n1 = GameMaster.currentLevel * 1;
-                n2 = GameMaster.currentLevel * 4;
+                lowArmor = GameMaster.currentLevel * 1;
+                highArmor = GameMaster.currentLevel * 4;
                 baseArmorValuesMultiplier = 1.6f;
                 bonusAttributesDividier = 6;
                 weight = 0;
             }           
             if (equipmentCategory == EquipmentCategory.LEATHER)
             {
-                n1 = GameMaster.currentLevel * 4 + 5;
-                n2 = GameMaster.currentLevel * 7 + 5;
+                lowArmor = GameMaster.currentLevel * 4 + 5;
+                highArmor = GameMaster.currentLevel * 7 + 5;
                 baseArmorValuesMultiplier = 1.3f;
                 weight = Random.Range(1, 5);
             }
             if (equipmentCategory == EquipmentCategory.CHAINMAIL)
             {
-                n1 = GameMaster.currentLevel * 7 + 10;
-                n2 = GameMaster.currentLevel * 10 + 10;
+                lowArmor = GameMaster.currentLevel * 7 + 10;
+                highArmor = GameMaster.currentLevel * 10 + 10;
                 baseArmorValuesMultiplier = 1f;
                 weight = Random.Range(5, 10);
             }
             if (equipmentCategory == EquipmentCategory.PLATE)
             {
-                n1 = GameMaster.currentLevel * 10 + 20;
-                n2 = GameMaster.currentLevel * 13 + 20;
+                lowArmor = GameMaster.currentLevel * 10 + 20;
+                highArmor = GameMaster.currentLevel * 13 + 20;
                 baseArmorValuesMultiplier = 1f;
                 weight = Random.Range(10, 15);
             }
-            bonusArmor = Random.Range(n1, n2);
+            bonusArmor = Random.Range(lowArmor, highArmor);
         }
         if (GameMaster.instance.settings.gameMode != Settings.GameMode.COLORBLIND)
         {
@@ -338,9 +338,9 @@ public class Equipment : Item
 
     private void GenerateStatBonuses(float baseBonusMod, int bonusDivider)
     {
-        float n1 = ((GameMaster.currentLevel + 1) * 0.1f + 0.9f) * baseBonusMod;
-        int lowBonus = Mathf.RoundToInt((GameMaster.currentLevel + 1) * n1);
-        int highBonus = Mathf.RoundToInt((GameMaster.currentLevel + 1) * 2 * n1);
+        float bonusMod = ((GameMaster.currentLevel + 1) * 0.1f + 0.9f) * baseBonusMod;
+        int lowBonus = Mathf.RoundToInt((GameMaster.currentLevel + 1) * bonusMod);
+        int highBonus = Mathf.RoundToInt((GameMaster.currentLevel + 1) * 2 * bonusMod);
 
         int bonusCounter = 0;
         int maxBonuses = Mathf.RoundToInt(itemLevel / bonusDivider);

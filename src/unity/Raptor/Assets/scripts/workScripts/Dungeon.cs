@@ -265,16 +265,16 @@ public class Dungeon : MonoBehaviour
                     float makePath = Random.Range(0f, 1f);
                     if (makePath >= 0.5 && sceneCounter < maxSceneCount)
                     {
-                        Vector3 point1 = startPoint;
-                        Vector3 point2 = endPoint;
+                        Vector3 buddyStartPoint = startPoint;
+                        Vector3 buddyEndPoint = endPoint;
                         Vector3 currentBoardPosition = cameraPosition;
                         
                         
                         if (i == 0 && !board.hasBuddy(Room.Buddy.LEFT))
                         {
                             currentBoardPosition = new Vector3(cameraPosition.x - ((columns + distanceToBorders) * tileWidth), cameraPosition.y, cameraPosition.z);
-                            point1 = StartPoint(currentBoardPosition);
-                            point2 = EndPoint(point1);
+                            buddyStartPoint = StartPoint(currentBoardPosition);
+                            buddyEndPoint = EndPoint(buddyStartPoint);
 
                             if (checkIfListContainsPoint(boardCenters, currentBoardPosition)) continue;
 
@@ -282,9 +282,9 @@ public class Dungeon : MonoBehaviour
 
                             Vector3 sceneExit = new Vector3(startPoint.x, startPoint.y + (tileHeight * (rows / 2)), 0);
                             board.leftExit = Instantiate(exitTileLeft, sceneExit, Quaternion.identity) as GameObject;
-                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, point1, point2, currentBoardPosition), 0);
+                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, buddyStartPoint, buddyEndPoint, currentBoardPosition), 0);
 
-                            Vector3 destinationSceneExit = new Vector3(point2.x, point1.y + (tileHeight * (rows / 2)), 0);
+                            Vector3 destinationSceneExit = new Vector3(buddyEndPoint.x, buddyStartPoint.y + (tileHeight * (rows / 2)), 0);
                             Room nextBuddy = board.getBuddy(Room.Buddy.LEFT);
                             nextBuddy.rightExit = Instantiate(exitTileRight, destinationSceneExit, Quaternion.identity) as GameObject;
 
@@ -309,17 +309,17 @@ public class Dungeon : MonoBehaviour
                         else if (i == 1 && !board.hasBuddy(Room.Buddy.RIGHT))
                         {
                             currentBoardPosition = new Vector3(cameraPosition.x + ((columns + distanceToBorders) * tileWidth), cameraPosition.y, cameraPosition.z);
-                            point1 = StartPoint(currentBoardPosition);
-                            point2 = EndPoint(point1);
+                            buddyStartPoint = StartPoint(currentBoardPosition);
+                            buddyEndPoint = EndPoint(buddyStartPoint);
 
                             if (checkIfListContainsPoint(boardCenters, currentBoardPosition)) continue;
 
                             boardCenters.Add(currentBoardPosition);
                             Vector3 sceneExit = new Vector3(endPoint.x, startPoint.y + (tileHeight * (rows / 2)), 0);
                             board.rightExit = Instantiate(exitTileRight, sceneExit, Quaternion.identity) as GameObject;
-                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, point1, point2, currentBoardPosition), 1);
+                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, buddyStartPoint, buddyEndPoint, currentBoardPosition), 1);
 
-                            Vector3 destinationSceneExit = new Vector3(point1.x, point1.y + (tileHeight * (rows / 2)), 0);
+                            Vector3 destinationSceneExit = new Vector3(buddyStartPoint.x, buddyStartPoint.y + (tileHeight * (rows / 2)), 0);
                             Room nextBuddy = board.getBuddy(Room.Buddy.RIGHT);
                             nextBuddy.leftExit = Instantiate(exitTileLeft, destinationSceneExit, Quaternion.identity) as GameObject;
 
@@ -342,8 +342,8 @@ public class Dungeon : MonoBehaviour
                         else if (i == 3 && !board.hasBuddy(Room.Buddy.BOT))
                         {
                             currentBoardPosition = new Vector3(cameraPosition.x, cameraPosition.y - ((rows + distanceToBorders) * tileHeight), cameraPosition.z);
-                            point1 = StartPoint(currentBoardPosition);
-                            point2 = EndPoint(point1);
+                            buddyStartPoint = StartPoint(currentBoardPosition);
+                            buddyEndPoint = EndPoint(buddyStartPoint);
 
                             if (checkIfListContainsPoint(boardCenters, currentBoardPosition)) continue;
 
@@ -351,9 +351,9 @@ public class Dungeon : MonoBehaviour
 
                             Vector3 sceneExit = new Vector3(startPoint.x + tileWidth * (columns / 2), startPoint.y, 0);
                             board.botExit = Instantiate(exitTileBot, sceneExit, Quaternion.identity) as GameObject;
-                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, point1, point2, currentBoardPosition), 3);
+                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, buddyStartPoint, buddyEndPoint, currentBoardPosition), 3);
 
-                            Vector3 destinationSceneExit = new Vector3(point1.x + tileWidth * (columns / 2), point2.y, 0);
+                            Vector3 destinationSceneExit = new Vector3(buddyStartPoint.x + tileWidth * (columns / 2), buddyEndPoint.y, 0);
                             Room nextBuddy = board.getBuddy(Room.Buddy.BOT);
                             nextBuddy.topExit = Instantiate(exitTileTop, destinationSceneExit, Quaternion.identity) as GameObject;
 
@@ -377,16 +377,16 @@ public class Dungeon : MonoBehaviour
                         else if (i == 2 && !board.hasBuddy(Room.Buddy.TOP))
                         {
                             currentBoardPosition = new Vector3(cameraPosition.x, cameraPosition.y + ((rows + distanceToBorders) * tileHeight), cameraPosition.z);
-                            point1 = StartPoint(currentBoardPosition);
-                            point2 = EndPoint(point1);
+                            buddyStartPoint = StartPoint(currentBoardPosition);
+                            buddyEndPoint = EndPoint(buddyStartPoint);
                             if (checkIfListContainsPoint(boardCenters, currentBoardPosition)) continue;
 
                             boardCenters.Add(currentBoardPosition);
                             Vector3 sceneExit = new Vector3(startPoint.x + tileWidth * (columns / 2), endPoint.y, 0);
                             board.topExit = Instantiate(exitTileTop, sceneExit, Quaternion.identity) as GameObject;
-                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, point1, point2, currentBoardPosition), 2);
+                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, buddyStartPoint, buddyEndPoint, currentBoardPosition), 2);
 
-                            Vector3 destinationSceneExit = new Vector3(point1.x + tileWidth * (columns / 2), point1.y, 0);
+                            Vector3 destinationSceneExit = new Vector3(buddyStartPoint.x + tileWidth * (columns / 2), buddyStartPoint.y, 0);
                             Room nextBuddy = board.getBuddy(Room.Buddy.TOP);
                             nextBuddy.botExit = Instantiate(exitTileBot, destinationSceneExit, Quaternion.identity) as GameObject;
 
