@@ -10,7 +10,7 @@ public class RubyHeart : UsableItem {
         if (ready)
         {
             float heal = (GameMaster.instance.pd.MaxHP * healPercent);
-            if ((GameMaster.instance.pd.hp + heal) > (GameMaster.instance.pd).MaxHP)
+            if ((GameMaster.instance.pd.hp + heal) > GameMaster.instance.pd.MaxHP)
             {
                 GameMaster.instance.pd.hp = GameMaster.instance.pd.MaxHP;
             }

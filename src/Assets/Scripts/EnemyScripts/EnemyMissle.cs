@@ -28,7 +28,7 @@ public class EnemyMissle : MonoBehaviour {
         transform.rotation = Quaternion.Euler(0f, 0f, angle);
 
         float rad = Mathf.Deg2Rad * angle;
-        Vector2 nowyWektor = new Vector2((float)Mathf.Cos(rad), (float)Mathf.Sin(rad));
+        Vector2 nowyWektor = new Vector2(Mathf.Cos(rad), Mathf.Sin(rad));
 
         nowyWektor = new Vector2(nowyWektor.x * maxSpeed, nowyWektor.y * maxSpeed);
 

@@ -54,8 +54,7 @@ public class ForestSpawner : BasicEnemy
 
 	private void Spawn()
 	{
-		Object obj = GameObject.Instantiate(spawnPrefab, this.transform.position, Quaternion.identity);
-		GameObject gameObj = obj as GameObject;
+		GameObject gameObj = GameObject.Instantiate(spawnPrefab, this.transform.position, Quaternion.identity) as GameObject;
 		gameObj.transform.parent = Room.holder;
 
 

@@ -109,7 +109,7 @@ public class Frog : BasicEnemy
 			if (hp < 1f)
 				yield break;
 			Vector3 direction = target.transform.position - myTransform.position;
-			Vector2 moveVector = (Vector2)(direction.normalized * pullForce);
+			Vector2 moveVector = direction.normalized * pullForce;
 			target.GetComponent<Rigidbody2D>().velocity = moveVector;
 
 			yield return new WaitForSeconds(0.1f);

@@ -20,7 +20,7 @@ public class CastleTrap : MonoBehaviour {
     void Start () {
         int level = GameMaster.currentLevel;
         float multiplier;
-        if (level > 0) multiplier = (float)level / 10f + 1f;
+        if (level > 0) multiplier = level / 10f + 1f;
         else multiplier = 1f;
         damage = multiplier * baseDamage;
 	}

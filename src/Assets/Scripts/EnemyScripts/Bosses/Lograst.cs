@@ -225,8 +225,7 @@ public class Lograst : BasicBoss
 
 		foreach(Vector3 pos in positions)
 		{
-		  Object obj = GameObject.Instantiate(firePrefab, new Vector3(0f, 0f, 0f), Quaternion.identity);
-		  GameObject gameObj = obj as GameObject;
+		  GameObject gameObj = GameObject.Instantiate(firePrefab, new Vector3(0f, 0f, 0f), Quaternion.identity) as GameObject;
 		  gameObj.transform.SetParent(room.holder);
 		  gameObj.transform.localPosition = new Vector3(pos.x, pos.y, pos.z);
 		  Room.grid.Add(new Dungeon.PlacedTile(gameObj, gameObj.transform.position, Dungeon.PlacedTile.TileType.FIRE));
