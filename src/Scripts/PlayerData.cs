@@ -122,7 +122,7 @@ public class PlayerData : Damagable{
     void Update()
     {
         //RUNE SPRITE SLOTS AND ICONS BLINK
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < runesTable.Length; i++)
         {
             if (runesTable[i] != null)
             {

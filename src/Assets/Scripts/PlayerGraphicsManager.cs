@@ -40,7 +40,7 @@ public class PlayerGraphicsManager : MonoBehaviour {
 	{
 		headSpriteRenderer.sprite = headSpriteSet[currentSpriteIndex];
 		bodySpriteRenderer.sprite = bodySpriteSet[currentSpriteIndex];
-		if (currentSpriteIndex == 3)
+		if (currentSpriteIndex == (int)SpriteDirection.UP)
 		{
 			handLeft.localPosition = new Vector3(defaultHandsXOffset * -1, 0, 0);
 			handRight.localPosition = new Vector3(defaultHandsXOffset, 0, 0);
@@ -57,7 +57,7 @@ public class PlayerGraphicsManager : MonoBehaviour {
 			Facing = SpriteDirection.UP;
 		}
 		
-		if (currentSpriteIndex == 0)
+		if (currentSpriteIndex == (int)SpriteDirection.DOWN)
 		{
 			handRight.localPosition = new Vector3(defaultHandsXOffset * -1, 0, 0);
 			handLeft.localPosition = new Vector3(defaultHandsXOffset , 0, 0);
@@ -74,7 +74,7 @@ public class PlayerGraphicsManager : MonoBehaviour {
 			Facing = SpriteDirection.DOWN;
 		}
 		
-		if (currentSpriteIndex == 1)
+		if (currentSpriteIndex == (int)SpriteDirection.LEFT)
 		{
 			handLeft.localPosition = new Vector3(defaultHandsXOffset * 0.5f, 0, 0);
 			handRight.localPosition = new Vector3(defaultHandsXOffset * -0.5f, 0, 0);
@@ -91,7 +91,7 @@ public class PlayerGraphicsManager : MonoBehaviour {
 			Facing = SpriteDirection.LEFT;
 		}
 		
-		if (currentSpriteIndex == 2)
+		if (currentSpriteIndex == (int)SpriteDirection.RIGHT)
 		{
 			handLeft.localPosition = new Vector3(defaultHandsXOffset * -0.5f, 0, 0);
 			handRight.localPosition = new Vector3(defaultHandsXOffset * 0.5f, 0, 0);

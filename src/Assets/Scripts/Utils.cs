@@ -11,13 +11,13 @@ public abstract class Utils : MonoBehaviour {
     }
 
     public static Vector2 VelocityVector(Vector3 startPoint, Vector3 destinationPoint, float speed) {
-        float angle = AngleBetweenPoints(startPoint, destinationPoint) * 0.017453292f;
+        float angle = AngleBetweenPoints(startPoint, destinationPoint) * Mathf.Deg2Rad;
         Vector2 velocityVector = new Vector2 (speed * Mathf.Cos(angle), speed * Mathf.Sin(angle));
         return velocityVector;
     }
 
     public static Vector2 MoveVector(Vector3 startPoint, Vector3 destinationPoint) {
-        float angle = AngleBetweenPoints(startPoint, destinationPoint) * 0.017453292f;
+        float angle = AngleBetweenPoints(startPoint, destinationPoint) * Mathf.Deg2Rad;
         Vector2 velocityVector = new Vector2 (Mathf.Cos(angle), Mathf.Sin(angle));
         return velocityVector;
     }

@@ -389,8 +389,8 @@ public class PlayerControls : MonoBehaviour {
 			if (casting) {
 				waitTime = Time.time + actionDelay;
 				pd.CastSpell (PlayerData.RuneSlots.USEITEM_BUTTON);
-			} else if (pd.equipmentTable [6] != null) {
-				Equipment e = pd.equipmentTable [6];
+			} else if (pd.equipmentTable [(int)PlayerData.BodyParts.USABLE] != null) {
+				Equipment e = pd.equipmentTable [(int)PlayerData.BodyParts.USABLE];
 				UsableItem usable = e.GetComponent<UsableItem> ();
 				if (usable.ActivateUsable ()) {
 					waitTime = Time.time + actionDelay;	

@@ -154,27 +154,27 @@ public class Equipment : Item
         {
             if (equipmentType == EquipmentType.HELM || equipmentType == EquipmentType.HOOD)
             {
-                comparing = pd.equipmentTable[0];
+                comparing = pd.equipmentTable[(int)PlayerData.BodyParts.HEAD];
             }
             if (equipmentType == EquipmentType.SHIRT || equipmentType == EquipmentType.CUIRASS)
             {
-                comparing = pd.equipmentTable[1];
+                comparing = pd.equipmentTable[(int)PlayerData.BodyParts.BODY];
             }
             if (equipmentType == EquipmentType.BOOTS)
             {
-                comparing = pd.equipmentTable[5];
+                comparing = pd.equipmentTable[(int)PlayerData.BodyParts.LEGS];
             }
             if (equipmentType == EquipmentType.GLOVES)
             {
-                comparing = pd.equipmentTable[4];
+                comparing = pd.equipmentTable[(int)PlayerData.BodyParts.GLOVES];
             }
             if (equipmentType == EquipmentType.WEAPON)
             {
-                comparing = pd.equipmentTable[2];
+                comparing = pd.equipmentTable[(int)PlayerData.BodyParts.WEAPON];
             }
             if (equipmentType == EquipmentType.SHIELD || equipmentType == EquipmentType.ORB)
             {
-                comparing = pd.equipmentTable[3];
+                comparing = pd.equipmentTable[(int)PlayerData.BodyParts.OFFHAND];
             }
         }
 

@@ -270,7 +270,7 @@ public class Dungeon : MonoBehaviour
                         Vector3 currentBoardPosition = cameraPosition;
                         
                         
-                        if (i == 0 && !board.hasBuddy(Room.Buddy.LEFT))
+                        if (i == (int)Room.Buddy.LEFT && !board.hasBuddy(Room.Buddy.LEFT))
                         {
                             currentBoardPosition = new Vector3(cameraPosition.x - ((columns + distanceToBorders) * tileWidth), cameraPosition.y, cameraPosition.z);
                             buddyStartPoint = StartPoint(currentBoardPosition);
@@ -282,7 +282,7 @@ public class Dungeon : MonoBehaviour
 
                             Vector3 sceneExit = new Vector3(startPoint.x, startPoint.y + (tileHeight * (rows / 2)), 0);
                             board.leftExit = Instantiate(exitTileLeft, sceneExit, Quaternion.identity) as GameObject;
-                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, buddyStartPoint, buddyEndPoint, currentBoardPosition), 0);
+                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, buddyStartPoint, buddyEndPoint, currentBoardPosition), (int)Room.Buddy.LEFT);
 
                             Vector3 destinationSceneExit = new Vector3(buddyEndPoint.x, buddyStartPoint.y + (tileHeight * (rows / 2)), 0);
                             Room nextBuddy = board.getBuddy(Room.Buddy.LEFT);
@@ -306,7 +306,7 @@ public class Dungeon : MonoBehaviour
 
 
                         }
-                        else if (i == 1 && !board.hasBuddy(Room.Buddy.RIGHT))
+                        else if (i == (int)Room.Buddy.RIGHT && !board.hasBuddy(Room.Buddy.RIGHT))
                         {
                             currentBoardPosition = new Vector3(cameraPosition.x + ((columns + distanceToBorders) * tileWidth), cameraPosition.y, cameraPosition.z);
                             buddyStartPoint = StartPoint(currentBoardPosition);
@@ -317,7 +317,7 @@ public class Dungeon : MonoBehaviour
                             boardCenters.Add(currentBoardPosition);
                             Vector3 sceneExit = new Vector3(endPoint.x, startPoint.y + (tileHeight * (rows / 2)), 0);
                             board.rightExit = Instantiate(exitTileRight, sceneExit, Quaternion.identity) as GameObject;
-                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, buddyStartPoint, buddyEndPoint, currentBoardPosition), 1);
+                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, buddyStartPoint, buddyEndPoint, currentBoardPosition), (int)Room.Buddy.RIGHT);
 
                             Vector3 destinationSceneExit = new Vector3(buddyStartPoint.x, buddyStartPoint.y + (tileHeight * (rows / 2)), 0);
                             Room nextBuddy = board.getBuddy(Room.Buddy.RIGHT);
@@ -339,7 +339,7 @@ public class Dungeon : MonoBehaviour
 
                             buddyPathCount++;
                         }
-                        else if (i == 3 && !board.hasBuddy(Room.Buddy.BOT))
+                        else if (i == (int)Room.Buddy.BOT && !board.hasBuddy(Room.Buddy.BOT))
                         {
                             currentBoardPosition = new Vector3(cameraPosition.x, cameraPosition.y - ((rows + distanceToBorders) * tileHeight), cameraPosition.z);
                             buddyStartPoint = StartPoint(currentBoardPosition);
@@ -351,7 +351,7 @@ public class Dungeon : MonoBehaviour
 
                             Vector3 sceneExit = new Vector3(startPoint.x + tileWidth * (columns / 2), startPoint.y, 0);
                             board.botExit = Instantiate(exitTileBot, sceneExit, Quaternion.identity) as GameObject;
-                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, buddyStartPoint, buddyEndPoint, currentBoardPosition), 3);
+                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, buddyStartPoint, buddyEndPoint, currentBoardPosition), (int)Room.Buddy.BOT);
 
                             Vector3 destinationSceneExit = new Vector3(buddyStartPoint.x + tileWidth * (columns / 2), buddyEndPoint.y, 0);
                             Room nextBuddy = board.getBuddy(Room.Buddy.BOT);
@@ -374,7 +374,7 @@ public class Dungeon : MonoBehaviour
                             buddyPathCount++;
 
                         }
-                        else if (i == 2 && !board.hasBuddy(Room.Buddy.TOP))
+                        else if (i == (int)Room.Buddy.TOP && !board.hasBuddy(Room.Buddy.TOP))
                         {
                             currentBoardPosition = new Vector3(cameraPosition.x, cameraPosition.y + ((rows + distanceToBorders) * tileHeight), cameraPosition.z);
                             buddyStartPoint = StartPoint(currentBoardPosition);
@@ -384,7 +384,7 @@ public class Dungeon : MonoBehaviour
                             boardCenters.Add(currentBoardPosition);
                             Vector3 sceneExit = new Vector3(startPoint.x + tileWidth * (columns / 2), endPoint.y, 0);
                             board.topExit = Instantiate(exitTileTop, sceneExit, Quaternion.identity) as GameObject;
-                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, buddyStartPoint, buddyEndPoint, currentBoardPosition), 2);
+                            board.addBuddy(DungeonSetup(boardName, sceneDepthCounter + 1, buddyStartPoint, buddyEndPoint, currentBoardPosition), (int)Room.Buddy.TOP);
 
                             Vector3 destinationSceneExit = new Vector3(buddyStartPoint.x + tileWidth * (columns / 2), buddyStartPoint.y, 0);
                             Room nextBuddy = board.getBuddy(Room.Buddy.TOP);
@@ -942,7 +942,7 @@ public class Dungeon : MonoBehaviour
 
         public bool hasBuddies()
         {
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < buddies.Length; i++)
             {
                 if (buddies[i] != null)
                 {
@@ -974,10 +974,10 @@ public class Dungeon : MonoBehaviour
         {
             buddies[border] = board;
 
-            if (border == 0 && !board.hasBuddy(Buddy.RIGHT)) { board.addBuddy(this, 1); }
-            else if (border == 1 && !board.hasBuddy(Buddy.LEFT)) { board.addBuddy(this, 0); }
-            else if (border == 2 && !board.hasBuddy(Buddy.BOT)) { board.addBuddy(this, 3); }
-            else if (border == 3 && !board.hasBuddy(Buddy.TOP)) { board.addBuddy(this, 2); }
+            if (border == (int)Buddy.LEFT && !board.hasBuddy(Buddy.RIGHT)) { board.addBuddy(this, (int)Buddy.RIGHT); }
+            else if (border == (int)Buddy.RIGHT && !board.hasBuddy(Buddy.LEFT)) { board.addBuddy(this, (int)Buddy.LEFT); }
+            else if (border == (int)Buddy.TOP && !board.hasBuddy(Buddy.BOT)) { board.addBuddy(this, (int)Buddy.BOT); }
+            else if (border == (int)Buddy.BOT && !board.hasBuddy(Buddy.TOP)) { board.addBuddy(this, (int)Buddy.TOP); }
         }
 
         
