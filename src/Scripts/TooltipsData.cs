@@ -1185,13 +1185,13 @@ public class TooltipsData
             if (currentLanguage != Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipmentCategories[cat][lang];
-                if (type < 8)
+                if (type < equipmentTypes.Length)
                     equipment.itemName = equipment.itemName + " " + equipmentTypes[type][lang];
             }
             else if (currentLanguage == Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipmentCategories[cat][lang];
-                if (type < 8)
+                if (type < equipmentTypes.Length)
                     equipment.itemName += getPolishLastLetterForWord(equipmentTypes[type][lang]) + " " + equipmentTypes[type][lang];
 
                 if (equipment.equipmentCategory == Equipment.EquipmentCategory.ROBE) equipment.itemName = equipmentTypes[type][lang];
@@ -1343,7 +1343,7 @@ public class TooltipsData
 
             if (currentLanguage == Settings.TooltipLanguage.ES)
             {
-                if (type < 8)
+                if (type < equipmentTypes.Length)
                 {
                     equipment.itemName = equipmentTypes[type][lang];
                     equipment.itemName = equipment.itemName + " de " + equipmentCategories[cat][lang];
@@ -1356,13 +1356,13 @@ public class TooltipsData
             else if (currentLanguage != Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipmentCategories[cat][lang];
-                if (type < 8)
+                if (type < equipmentTypes.Length)
                     equipment.itemName = equipment.itemName + " " + equipmentTypes[type][lang];
             }
             else if (currentLanguage == Settings.TooltipLanguage.PL)
             {
                 equipment.itemName = equipmentCategories[cat][lang];
-                if (type < 8)
+                if (type < equipmentTypes.Length)
                 {
                     string typeName = " " + equipmentTypes[type][lang];
                     char ch = typeName[typeName.Length - 1];

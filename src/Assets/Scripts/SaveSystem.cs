@@ -221,10 +221,10 @@ public class SaveSystem  {
 		if(File.Exists(Application.persistentDataPath + configPersistancePath))
 		{
 			BinaryFormatter formatter = new BinaryFormatter();
-			ConfigSave sdss;
+			ConfigSave cSave;
 			using (FileStream stream = File.Open(Application.persistentDataPath + configPersistancePath, FileMode.Open))
-				sdss = (ConfigSave)formatter.Deserialize(stream);
-			return sdss;
+				cSave = (ConfigSave)formatter.Deserialize(stream);
+			return cSave;
 		}
 		Debug.LogError("Save file not found");
 		return null;

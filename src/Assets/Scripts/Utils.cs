@@ -18,8 +18,8 @@ public abstract class Utils : MonoBehaviour {
 
     public static Vector2 MoveVector(Vector3 startPoint, Vector3 destinationPoint) {
         float angle = AngleBetweenPoints(startPoint, destinationPoint) * Mathf.Deg2Rad;
-        Vector2 velocityVector = new Vector2 (Mathf.Cos(angle), Mathf.Sin(angle));
-        return velocityVector;
+        Vector2 moveVector = new Vector2 (Mathf.Cos(angle), Mathf.Sin(angle));
+        return moveVector;
     }
 
 	public static void FloatText (string text, Color textColor) {
