@@ -13,7 +13,7 @@ public class EnemyAttackManager : MonoBehaviour {
 
     void OnTriggerStay2D(Collider2D col)
     {
-        if (col.tag == ("Player") && myData.CanDamage && myData.hp > 0f)
+        if (col.tag == "Player" && myData.CanDamage && myData.hp > 0f)
         {
             myData.DealDamage(col.gameObject);
             myData.CanDamage = false;

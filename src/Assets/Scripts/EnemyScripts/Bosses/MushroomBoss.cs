@@ -203,9 +203,7 @@ public class MushroomBoss : BasicBoss
 		}
 
 
-		Vector3 r = new Vector3(myTransform.position.x + randomX, myTransform.position.y + randomY, myTransform.position.z);
-
-		return r;
+		return new Vector3(myTransform.position.x + randomX, myTransform.position.y + randomY, myTransform.position.z);
 	}
 
 	private bool positionOccupiedByShroom(Vector3 position)

@@ -1009,8 +1009,7 @@ public class Dungeon : MonoBehaviour
                 }
             }
 
-            PlacedTile[] array = list.ToArray();
-            return array;
+            return list.ToArray();
         }
 
         public PlacedTile getGridElementAtPoint(Vector3 point)
